@@ -1,0 +1,50 @@
+using UnityEngine;
+using Base;
+
+namespace FieldHospital
+{
+    /// <summary>
+    /// A moving actor that follows either a navigation path or a Bezier spline. PathPending and
+    /// MovementPaused report its state between calls.
+    /// </summary>
+    public interface INavAgent
+    {
+        System.Single MaxSpeed { get; }
+        System.Single CurrentSpeed { get; }
+        System.Boolean MovingBySpline { get; }
+        System.Int32 AreaMask { get; }
+        System.Single Radius { get; }
+        System.Single SpeedAnimationLerp { get; }
+        System.Boolean MovementToggled { get; }
+        System.Single SplineProgress { get; }
+        System.Single SplineLerp { get; }
+        System.String CurrentSplineName { get; }
+        System.Single CurrentSplineSpeed { get; }
+        System.Single CurrentSplineTarget { get; }
+        System.Single MovingOffsetX { get; set; }
+        bool PathPending { get; }
+        bool MovementPaused { get; }
+        Base.BezierSpline GetCurrentSpline();
+        void StopMoving();
+        void PauseMoving();
+        void ResumeMoving();
+        void MoveTo(UnityEngine.Vector3 point, float margin = 0);
+        /// <summary>
+        /// endPoint and startProgress are spline progress values; startSpeed and startPoint let the
+        /// move continue from a current motion.
+        /// </summary>
+        void MoveBySpline(BezierSpline spline, float endPoint = 0, float startProgress = 0, Vector3 startPoint = default(Vector3), float startSpeed = 0);
+        void ToggleMovement(bool state, bool tryWarp = false);
+        void SetBaseMovementSpeed(float speed);
+        /// <summary>
+        /// Takes a modifier applied to the speed set by SetBaseMovementSpeed.
+        /// </summary>
+        void SetMovementSpeed(float modifier);
+        void KillActor();
+        void SamplePosition(ref Vector3 pos, float margin);
+        void Warp(UnityEngine.Vector3 position);
+        void LookAt(UnityEngine.Vector3 position);
+        void SetupCost(AreaCost cost);
+        void Update();
+    }
+}

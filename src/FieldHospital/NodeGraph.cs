@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace FieldHospital{
+    /// <summary>
+    /// Graph over a navigation mesh where each vertex becomes one node, with costs kept as integers
+    /// scaled by Precision.
+    /// </summary>
+    public class NodeGraph{
+        /// <summary>
+        /// Distances are scaled to hundredths, so 1.234 world units becomes 123.
+        /// </summary>
+        private const int Precision = 100;
+        private Node[] nodes;
+        private Vector3[] vertices;
+        private int[] triangles;
+        private int[][] neighbours;
+        
+        public NodeGraph(Mesh navMesh){
+            vertices = navMesh.vertices;
+            triangles = navMesh.triangles;
+            nodes = new Node[vertices.Length];
+            for (int i = 0; i < vertices.Length; i++){
+                // The vertex index is passed as both node index and triangle index.
+                nodes[i] = new Node(i,vertices[i],i);
+            }
+        }
+
+        public Node[] Nodes => nodes;
+        /// <summary>
+        /// Clears per-search state, including each node's neighbour array, before a new search.
+        /// </summary>
+        public void ResetNodes(){
+            for (int i = 0; i < nodes.Length; i++){
+                nodes[i].parent = null;
+                nodes[i].opened = false;
+                nodes[i].closed = false;
+                nodes[i].hCost = 0;
+                nodes[i].gCost = 0;
+                nodes[i].neighbours = null;
+            }
+        }
+
+        /// <summary>
+        /// Returns the three nodes just below index a, so a must be at least 3.
+        /// </summary>
+        public Node[] Neighbors(int a){
+            List<Node> neighbors = new List<Node>();
+            neighbors.Add(nodes[a - 1]);
+            neighbors.Add(nodes[a - 2]);
+            neighbors.Add(nodes[a - 3]);
+            return neighbors.ToArray();
+        }
+
+        public int NodeDistance(Vector3 a, Vector3 b){
+            // Example: points 2.5 units apart give 250.
+            return Mathf.RoundToInt(Vector3.Distance(a,b)*Precision);
+        } 
+        /// <summary>
+        /// Ignores height and multiplies by a further 10; x of 300 and z of 400 give 10 times 500,
+        /// which is 5000.
+        /// </summary>
+        public int Heuristic(Vector3 a, Vector3 b){
+            int x = Mathf.RoundToInt(Mathf.Abs(a.x-b.x)*Precision);
+            int z = Mathf.RoundToInt(Mathf.Abs(a.z-b.z)*Precision);
+            return Mathf.RoundToInt(10*Mathf.Sqrt(x*x+z*z));
+        } 
+
+        public void CalculatePath(Vector3 a, Vector3 b){
+            int startTri = PositionToTriangleIndex(a);
+            int endTri = PositionToTriangleIndex(b);
+            var nodeGraph = this;
+            Node start = nodeGraph.Nodes[startTri];
+            Node end = nodeGraph.Nodes[endTri];
+            NodeQueue priorityQueue = new NodeQueue(Precision);
+            // Resetting must come before costs are set on start, or the reset would wipe them.
+            nodeGraph.ResetNodes();
+            priorityQueue.Enqueue(start);
+            start.gCost = nodeGraph.NodeDistance(a,start.vector);
+            start.opened = true;
+            
+            // The loop has no goal test and runs until the queue is empty.
+            while(priorityQueue.Count > 0){
+                var n = priorityQueue.Dequeue();
+                n.closed = true;
+                foreach (Node neighbor in n.neighbours){
+                    int cost = n.gCost + nodeGraph.NodeDistance(n.vector,neighbor.vector);
+                    // A node that is already open is only re-parented when this route is cheaper.
+                    if(!neighbor.opened || cost < neighbor.gCost){
+                        neighbor.parent = n;
+                        neighbor.gCost = cost;
+                        neighbor.hCost = nodeGraph.Heuristic(neighbor.vector,b);
+                        if(!neighbor.opened){
+                            priorityQueue.Enqueue(neighbor);
+                            neighbor.opened = true;
+                        }
+                    }
+                }
+            }
+        }
+
+        private int PositionToTriangleIndex(Vector3 from){
+            return 0;
+        }
+    }
+}

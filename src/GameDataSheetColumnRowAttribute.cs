@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Base{
+    [System.AttributeUsage(System.AttributeTargets.Field | System.AttributeTargets.Class | System.AttributeTargets.Struct | System.AttributeTargets.Property, AllowMultiple = true, Inherited = true)]
+    public class GameDataSheetColumnRowAttribute : PropertyAttribute{
+        public string sheetKeywords;
+        public GameDataSheetColumnRowAttribute(string sheetKeywords)
+        {
+            this.sheetKeywords = sheetKeywords;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Base{
+    [System.AttributeUsage(System.AttributeTargets.Field | System.AttributeTargets.Class | System.AttributeTargets.Struct | System.AttributeTargets.Property, AllowMultiple = true, Inherited = true)]
+    public class NonEditableAttribute : PropertyAttribute{
+        public NonEditableAttribute()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Base {
+    [CreateAssetMenu(fileName = "SubtitlesResource", menuName = "BL/SubtitlesResource")]
+    public class SubtitlesResource : ScriptableObject { 
+        [SerializeField]
+        private TextAsset subtitlesFile;
+
+        public List<Subtitle> Subtitles;
+
+        private TextAsset _previousFile; 
+        private void OnValidate() {
+            if (subtitlesFile == null) {
+                return; 
+            }
+
+            if (_previousFile != null && _previousFile == subtitlesFile) {
+                return;
+            }
+
+            // Splits the text on the environment's newline; files with other line endings make one
+            // long line.
+            var eventNames = subtitlesFile.text.Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.None);
+            Subtitles = new List<Subtitle>();
+
+            foreach (var name in eventNames) {
+                if (!string.IsNullOrEmpty(name)) {
+                    var i = name.Split(',');
+
+                    var timeSplit = i[0].Split(':');
+                    // The line format is "m:ss,duration,key". Example: "1:05,3,key" gives 65
+                    // seconds start and 3 seconds duration.
+                    int timeInSeconds = (int.Parse(timeSplit[0]) * 60 + int.Parse(timeSplit[1]));
+                    int durationInSeconds = int.Parse(i[1]);
+                    Subtitles.Add(new Subtitle(timeInSeconds, durationInSeconds, i[2]));
+                }
+            }
+
+            _previousFile = subtitlesFile;
+        }
+    }
+
+    [System.Serializable]
+    public struct Subtitle {
+        public int time;
+        public int duration;
+        public string lockit;
+
+        public Subtitle(int time, int duration, string lockit) {
+            this.time = time;
+            this.duration = duration;
+            this.lockit = lockit;
+        }
+
+        public string Text => GameData.Lang[lockit];
+        /// <summary>
+        /// A line with an empty key marks the end in HUDVideo.Update.
+        /// </summary>
+        public bool IsValid => !string.IsNullOrEmpty(lockit);
+    }
+}

@@ -1,0 +1,64 @@
+using FMODUnity;
+using UnityEngine;
+
+namespace Base
+{
+    /// <summary>
+    /// Adds a fallback event and pauses dialogue with game pause.
+    /// </summary>
+    public class VOSoundManager : VOSoundBase<VOSoundManager>
+    {
+        [SerializeField] private string defaultEvent;
+
+        #region Mono
+
+        public override void OnStart()
+        {
+            base.OnStart();
+            Events.Generic.Time.OnPause += OnGamePaused;
+            Events.Generic.Time.OnUnpause += OnGameUnpaused;
+        }
+
+        public override void OnDestroy()
+        {
+            base.OnDestroy();
+            Events.Generic.Time.OnPause -= OnGamePaused;
+            Events.Generic.Time.OnUnpause -= OnGameUnpaused;
+        }
+
+        #endregion
+
+        public override void PlayDialogue( string key, string dialogueEvent = null )
+        {
+            if ( string.IsNullOrEmpty( dialogueEvent ) )
+            {
+                dialogueEvent = defaultEvent;
+            }
+            base.PlayDialogue( key, dialogueEvent );
+        }
+        
+        private void OnGamePaused( bool state )
+        {
+            // setPaused(!state): the dialogue pauses when state is false.
+            ToggleDialogueState( !state );
+        }
+
+        private void OnGameUnpaused( bool state )
+        {
+            // Acts only when state is true and the game is not paused; setPaused(false) then
+            // resumes the dialogue.
+            if ( state && !GameSpeedManager.IsPaused )
+            {
+                ToggleDialogueState( !state );
+            }
+        }
+
+        public void ToggleDialogueState( bool state )
+        {
+            if ( _currentDialogue.HasValue )
+            {
+                _currentDialogue.Value.setPaused( state );
+            }
+        }
+    }
+}
