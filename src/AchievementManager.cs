@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameSave;
 
 namespace Base{
     /// <summary>

@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Steamworks;
-using GameSave;
+using static Base.GameSave;
 
 namespace Base{
     /// <summary>

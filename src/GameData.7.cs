@@ -39,7 +39,7 @@ namespace Base
             /// turned back into real line breaks, so multi-line text typed into a single
             /// spreadsheet cell survives.
             /// </summary>
-            public DataRow_Shifts(string[] headers, string[] cellsRaw, bool forceCommas) : base(headers, cellsRaw, forceCommas, unescapeNewlines: true) { }
+            public DataRow_Shifts(string[] headers, string[] cellsRaw, bool forceCommas) : base(headers, cellsRaw, forceCommas, true) { }
             public string id => this["id"];
             /// <summary>
             /// The int and float forms parse the same text as the string form. A cell that holds
@@ -294,7 +294,7 @@ namespace Base
         public partial class DataRow_SocialReactions : DataRow
         {
             public DataRow_SocialReactions() { }
-            public DataRow_SocialReactions(string[] headers, string[] cellsRaw, bool forceCommas) : base(headers, cellsRaw, forceCommas, unescapeNewlines: true) { }
+            public DataRow_SocialReactions(string[] headers, string[] cellsRaw, bool forceCommas) : base(headers, cellsRaw, forceCommas, true) { }
             public string id => this["id"];
             public int id_int => GetInt("id");
             public float id_float => GetFloat("id");

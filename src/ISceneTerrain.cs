@@ -1,5 +1,4 @@
 using Base;
-using KDTree;
 using UnityEngine;
 #if NOT_TEST
 using FieldHospital;

@@ -48,7 +48,7 @@ namespace Base
                 // Unsubscribing first stops this handler from running again inside its own
                 // broadcast.
                 Events.Generic.OnControllerStateChange -= CheckState;
-                Events.Generic.OnControllerStateChange();
+                Events.Generic.OnControllerStateChange.Invoke();
                 Events.Generic.OnControllerStateChange += CheckState;
             }
         }

@@ -3,7 +3,7 @@ using FMODUnity;
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.HighDefinition;
-using Events;
+using static Base.Events;
 using UnityEngine.UI;
 
 namespace Base

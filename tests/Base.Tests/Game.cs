@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using Base;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Base.Tests
+{
+    /// <summary>Runs the start and the frame loop as the player does, with its own persistent data folder.</summary>
+    public static class Game
+    {
+        public static void Start()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "base-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
+            Host.Start(GameStart.SceneName, typeof(GameStart).Assembly);
+            Host.Frame();
+        }
+
+        public static void Frames(int count)
+        {
+            for (int i = 0; i < count; i++) Host.Frame();
+        }
+
+        /// <summary>Presses a key and runs the frame it goes down and the frame it comes up.</summary>
+        public static void Key(string name)
+        {
+            Host.Press(name);
+            Frames(2);
+        }
+
+        public static void Type(string text)
+        {
+            Host.Type(text);
+            Frames(1);
+        }
+    }
+}
