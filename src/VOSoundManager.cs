@@ -39,17 +39,16 @@ namespace Base
         
         private void OnGamePaused( bool state )
         {
-            // setPaused(!state): the dialogue pauses when state is false.
-            ToggleDialogueState( !state );
+            // state is the pause's toggle-UI flag; the dialogue pauses either way.
+            ToggleDialogueState( true );
         }
 
         private void OnGameUnpaused( bool state )
         {
-            // Acts only when state is true and the game is not paused; setPaused(false) then
-            // resumes the dialogue.
-            if ( state && !GameSpeedManager.IsPaused )
+            // Resumes the dialogue once no pause is left.
+            if ( !GameSpeedManager.IsPaused )
             {
-                ToggleDialogueState( !state );
+                ToggleDialogueState( false );
             }
         }
 

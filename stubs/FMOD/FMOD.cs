@@ -1,6 +1,8 @@
-// Stand-in for the FMOD core API (FMOD is not available here): sounds are handles, nothing is heard.
+// Stand-in for the FMOD core API (FMOD is not available here): sounds are handles with the length of their
+// PCM WAV file, nothing is heard.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace FMOD
 {
@@ -8,6 +10,8 @@ namespace FMOD
     {
         OK,
         ERR_EVENT_NOTFOUND,
+        ERR_FILE_NOTFOUND,
+        ERR_FORMAT,
         ERR_INVALID_HANDLE
     }
 
@@ -25,7 +29,8 @@ namespace FMOD
 
     public struct Sound
     {
-        private static readonly HashSet<IntPtr> live = new HashSet<IntPtr>();
+        /// <summary>Length in seconds of each live sound.</summary>
+        private static readonly Dictionary<IntPtr, float> live = new Dictionary<IntPtr, float>();
         private static long lastHandle;
         public IntPtr handle;
 
@@ -34,12 +39,15 @@ namespace FMOD
             handle = ptr;
         }
 
-        internal static Sound Create()
+        internal static Sound Create( float length )
         {
             var sound = new Sound( (IntPtr)( ++lastHandle ) );
-            live.Add( sound.handle );
+            live[sound.handle] = length;
             return sound;
         }
+
+        /// <summary>Seconds the sound plays for; 0 for a released or unknown handle.</summary>
+        internal float Length => live.TryGetValue( handle, out float length ) ? length : 0f;
 
         public RESULT release()
         {
@@ -47,13 +55,40 @@ namespace FMOD
         }
     }
 
-    /// <summary>The core system; a non-blocking load returns at once, and nothing is decoded here.</summary>
+    /// <summary>The core system; a sound is a PCM WAV file, read only for its length (its data chunk over its byte rate).</summary>
     public struct System
     {
         public RESULT createSound( string name, MODE mode, out Sound sound )
         {
-            sound = Sound.Create();
-            return RESULT.OK;
+            sound = default;
+            if ( !File.Exists( name ) )
+            {
+                return RESULT.ERR_FILE_NOTFOUND;
+            }
+            using var reader = new BinaryReader( File.OpenRead( name ) );
+            string Tag() => new string( Array.ConvertAll( reader.ReadBytes( 4 ), b => (char)b ) );
+            // The chunks follow the 12-byte "RIFF" size "WAVE" header.
+            reader.BaseStream.Position = 12;
+            uint byteRate = 0;
+            while ( reader.BaseStream.Length - reader.BaseStream.Position >= 8 )
+            {
+                string chunk = Tag();
+                uint size = reader.ReadUInt32();
+                long next = reader.BaseStream.Position + size + ( size & 1 );
+                if ( chunk == "fmt " && size >= 12 )
+                {
+                    reader.ReadUInt32();
+                    reader.ReadUInt32();
+                    byteRate = reader.ReadUInt32();
+                }
+                else if ( chunk == "data" && byteRate > 0 )
+                {
+                    sound = Sound.Create( (float)size / byteRate );
+                    return RESULT.OK;
+                }
+                reader.BaseStream.Position = next;
+            }
+            return RESULT.ERR_FORMAT;
         }
 
         public RESULT createSound( string name, MODE mode, ref CREATESOUNDEXINFO exinfo, out Sound sound )

@@ -1,6 +1,8 @@
-// Stand-in for the FMOD Studio API (FMOD is not available here): event instances keep their state and run their callbacks.
+// Stand-in for the FMOD Studio API (FMOD is not available here): event instances keep their state, play their
+// programmer sound to its end and run their callbacks.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 using FMODUnity;
 
@@ -45,7 +47,11 @@ namespace FMOD.Studio
         public int subsoundindex;
     }
 
-    /// <summary>The Studio system: global parameters are kept; no banks (so no audio tables) are loaded.</summary>
+    /// <summary>
+    /// The Studio system: global parameters are kept; no banks are loaded, and the audio table is the folder
+    /// AudioTable in StreamingAssets (where the banks would be), an entry for each file keyed by its name
+    /// without extension.
+    /// </summary>
     public struct System
     {
         private static readonly Dictionary<string, float> parameters = new Dictionary<string, float>();
@@ -64,12 +70,32 @@ namespace FMOD.Studio
         public RESULT getSoundInfo( string key, out SOUND_INFO info )
         {
             info = default;
-            return RESULT.ERR_EVENT_NOTFOUND;
+            string table = Path.Combine( UnityEngine.Application.streamingAssetsPath, "AudioTable" );
+            string file = Directory.Exists( table )
+                ? Array.Find( Directory.GetFiles( table ), f => Path.GetFileNameWithoutExtension( f ) == key )
+                : null;
+            if ( file == null )
+            {
+                return RESULT.ERR_EVENT_NOTFOUND;
+            }
+            info.name_or_data = file;
+            // -1: the entry is a whole file here, not a subsound of a bank.
+            info.subsoundindex = -1;
+            return RESULT.OK;
+        }
+
+        /// <summary>Advances the playing events by the frame's real time; FMOD for Unity calls it each frame.</summary>
+        public RESULT update()
+        {
+            EventInstance.Advance( UnityEngine.Time.unscaledDeltaTime );
+            return RESULT.OK;
         }
     }
 
     /// <summary>
-    /// Plays until stopped. A released instance is destroyed once stopped; its handle is then invalid.
+    /// Plays its programmer sound, when the callback gave one, to its end (while not paused) and then stops;
+    /// with no sound (no banks hold its timeline) it plays until stopped. A released instance is destroyed
+    /// once stopped; its handle is then invalid.
     /// </summary>
     public struct EventInstance
     {
@@ -81,6 +107,7 @@ namespace FMOD.Studio
             public EVENT_CALLBACK_TYPE mask;
             public bool playing, paused, released;
             public int subsoundIndex;
+            public float position;
         }
 
         private static readonly Dictionary<IntPtr, Data> live = new Dictionary<IntPtr, Data>();
@@ -148,6 +175,7 @@ namespace FMOD.Studio
         {
             StopSound( d );
             d.playing = true;
+            d.position = 0f;
             RuntimeManager.PlayedEvents.Add( d.path );
             var props = Properties( d, EVENT_CALLBACK_TYPE.CREATE_PROGRAMMER_SOUND,
                 new PROGRAMMER_SOUND_PROPERTIES { subsoundIndex = -1 } );
@@ -178,6 +206,23 @@ namespace FMOD.Studio
                 Destroy( d );
             }
         } );
+
+        /// <summary>Moves the playing, unpaused events with a sound on; those past its length end.</summary>
+        internal static void Advance( float seconds )
+        {
+            foreach ( var d in new List<Data>( live.Values ) )
+            {
+                if ( !d.playing || d.paused || d.sound == IntPtr.Zero )
+                {
+                    continue;
+                }
+                d.position += seconds;
+                if ( d.position >= new Sound( d.sound ).Length )
+                {
+                    new EventInstance( d.handle ).stop( STOP_MODE.IMMEDIATE );
+                }
+            }
+        }
 
         private static void StopSound( Data d )
         {

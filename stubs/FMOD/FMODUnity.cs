@@ -1,12 +1,16 @@
-// Stand-in for the FMOD for Unity integration (FMOD is not available here): it keeps what is played and set.
+// Stand-in for the FMOD for Unity integration (FMOD is not available here): it keeps what is played and set,
+// and updates the Studio system each frame.
 using System.Collections.Generic;
 using FMOD.Studio;
 using UnityEngine;
 
 namespace FMODUnity
 {
-    public static class RuntimeManager
+    /// <summary>Made (kept across scenes) with the first event; each frame it updates the Studio system.</summary>
+    public class RuntimeManager : MonoBehaviour
     {
+        private static RuntimeManager manager;
+
         /// <summary>Paths of the events started, in order (one-shots included).</summary>
         public static readonly List<string> PlayedEvents = new List<string>();
         public static readonly List<EventInstance> CreatedInstances = new List<EventInstance>();
@@ -17,6 +21,12 @@ namespace FMODUnity
 
         public static EventInstance CreateInstance( string path )
         {
+            if ( !manager )
+            {
+                var go = new GameObject( "FMOD.UnityIntegration.RuntimeManager" );
+                DontDestroyOnLoad( go );
+                manager = go.AddComponent<RuntimeManager>();
+            }
             var instance = EventInstance.Create( path );
             CreatedInstances.Add( instance );
             return instance;
@@ -27,6 +37,11 @@ namespace FMODUnity
             var instance = CreateInstance( path );
             instance.start();
             instance.release();
+        }
+
+        private void Update()
+        {
+            StudioSystem.update();
         }
     }
 
