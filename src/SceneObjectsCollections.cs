@@ -63,9 +63,7 @@ namespace Base
                 return default;
             }
 
-            // The loop bound reads the singleton instance's list, while matching uses this
-            // instance's list; both are the same only when called on the instance.
-            for (int i = 0; i < MonoSingleton<SceneObjectsCollection<T>>.Instance.Objects.Count; i++)
+            for (int i = 0; i < Objects.Count; i++)
             {
                 if (CompareObject(i, name, useCustomSearch))
                 {

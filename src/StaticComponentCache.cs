@@ -70,6 +70,8 @@ namespace Base {
                 filenode = filenode.Next;
             }
 
+            // A LinkedList is not cleared by the generic pool, so it is emptied before going back.
+            tempList.Clear();
             ObjectPool.ReturnToGenericPool(tempList);
             return result.Count > 0;
         }

@@ -165,6 +165,9 @@ namespace UnityEngine
 
         internal static void Register(GameObject go) => objects.Add(go);
 
+        /// <summary>Takes an asset's object (a prefab's) out of the scenes.</summary>
+        internal static void Unregister(GameObject go) => objects.Remove(go);
+
         internal static MethodInfo Message(Type type, string name)
         {
             if (messages.TryGetValue((type, name), out var m)) return m;
@@ -280,7 +283,7 @@ namespace UnityEngine
             c.destroyed = true;
             if (c is MonoBehaviour mb) StopCoroutines(mb);
             invokes.RemoveAll(i => i.owner == (object)c);
-            if (!(c is Transform)) c.owner.components.Remove(c);
+            if (!(c is Transform)) c.owner.components.RemoveAll(x => ReferenceEquals(x, c));
         }
 
         // ---- coroutines ----

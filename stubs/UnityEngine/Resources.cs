@@ -1,6 +1,8 @@
 // Stand-in for Unity's Resources, TextAsset, ScriptableObject and JsonUtility (Unity is not available here).
 // Resources/ beside the program: text files are TextAssets; a .asset file is a ScriptableObject written as JSON
 // with "$type" (its class's full name) and its serialized fields, a reference to another asset given by its path.
+// A .prefab file is a GameObject asset written as JSON: {"name", "active" (default true), "components": [{"$type",
+// serialized fields...}], "children": [same form]}; it is kept in no scene (Awake runs only on its Instantiate clones).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -61,6 +63,7 @@ namespace UnityEngine
                 Object result = null;
                 if (textExtensions.Contains(ext) && type.IsAssignableFrom(typeof(TextAsset))) result = new TextAsset(File.ReadAllBytes(file));
                 else if (ext == ".asset") result = LoadAsset(file);
+                else if (ext == ".prefab") result = LoadPrefab(JsonNode.Parse(File.ReadAllText(file)).AsObject(), PrefabHolder());
                 if (result != null && type.IsInstanceOfType(result))
                 {
                     result.name = Path.GetFileName(path);
@@ -79,6 +82,32 @@ namespace UnityEngine
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
             Serializer.Read(json, so, (node, t) => node is JsonValue v && v.TryGetValue(out string p) ? Load(p, t) : null);
             return ScriptableObject.Awaken(so);
+        }
+
+        /// <summary>An inactive parent outside the scenes, so that prefab assets never wake and are never found.</summary>
+        static Transform PrefabHolder()
+        {
+            var holder = new GameObject("Prefab");
+            holder.SetActive(false);
+            Host.Unregister(holder);
+            return holder.transform;
+        }
+
+        static GameObject LoadPrefab(JsonObject json, Transform parent)
+        {
+            var go = new GameObject((string)json["name"] ?? "");
+            Host.Unregister(go);
+            go.transform.SetParent(parent, false);
+            go.SetActive((bool?)json["active"] ?? true);
+            foreach (var node in json["components"]?.AsArray() ?? new JsonArray())
+            {
+                string typeName = (string)node["$type"];
+                var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).First(t => t != null);
+                var c = go.GetComponent(type) ?? go.AddComponent(type);
+                Serializer.Read(node.AsObject(), c, (n, t) => n is JsonValue v && v.TryGetValue(out string p) ? Load(p, t) : null);
+            }
+            foreach (var child in json["children"]?.AsArray() ?? new JsonArray()) LoadPrefab(child.AsObject(), go.transform);
+            return go;
         }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Base;
 using UnityEngine;
 using Xunit;
@@ -15,6 +16,10 @@ namespace Base.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "base-tests-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
+            // A new run starts from fresh statics: the old scene's pools go as on a scene load, and
+            // the object cache is made anew by its [RuntimeInitializeOnLoadMethod].
+            Events.Scene.OnLoadStart.Invoke();
+            typeof(Singleton<ObjectCache>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Host.Start(GameStart.SceneName, typeof(GameStart).Assembly);
             Host.Frame();
         }
