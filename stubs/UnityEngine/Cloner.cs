@@ -44,7 +44,6 @@ namespace UnityEngine
             {
                 var copy = (Component)Activator.CreateInstance(c.GetType(), true);
                 copy.owner = go;
-                copy.name = go.name;
                 if (c is Behaviour b) ((Behaviour)copy).enabled = b.enabled;
                 go.components.Add(copy);
                 Host.Added(copy);

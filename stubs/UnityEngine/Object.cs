@@ -13,8 +13,18 @@ namespace UnityEngine
         static int nextId;
         readonly int id = ++nextId;
         internal bool destroyed;
+        string nameValue = "";
 
-        public string name { get; set; } = "";
+        /// <summary>A component's name is its GameObject's.</summary>
+        public string name
+        {
+            get => this is Component c && c.owner != null ? c.owner.name : nameValue;
+            set
+            {
+                if (this is Component c && c.owner != null) c.owner.name = value;
+                else nameValue = value;
+            }
+        }
         public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() => id;
