@@ -131,8 +131,8 @@ public class MarchingSquares : ITriangulation
 
         var min = points[0][0];
         var max = points[^1][^1];
-        var width = points[0].Length;
-        var height = points.Length;
+        var width = points.Length;
+        var height = points[0].Length;
         
         for (var i = 0; i < indices.Length; i += 3)
         {

@@ -47,10 +47,9 @@ namespace Base
 
 		void UpdatePosition(Transform t)
 		{
-			// The ray direction is a world point plus the camera forward, not a normalised view
-			// ray.
-			var dir = camera.ScreenToWorldPoint(Mouse.current.position.ReadValue()) + camera.transform.forward;			
-			if (Physics.Raycast(camera.transform.position, dir, out var hit, 10000))
+			// The view ray through the pointer.
+			var ray = camera.ScreenPointToRay(Mouse.current.position.ReadValue());
+			if (Physics.Raycast(ray, out var hit, 10000))
 			{
 				t.position = hit.point;
 				ProcessPath();
@@ -95,7 +94,10 @@ namespace Base
 			var nodePath = ObjectPool.GetFromGenericPool<System.Collections.Generic.List<NavNode>>();
 			var optimisedPath = ObjectPool.GetFromGenericPool<System.Collections.Generic.List<Vector3>>();
 			
-			// The node list is shown before any search, so it is whatever the pooled list holds.
+			// Each marker is snapped onto its nearest triangle, then the triangles between are searched.
+			lookup.SamplePosition(from, out var startID);
+			lookup.SamplePosition(to, out var endID);
+			pathfinding.FindPath(graph, (NodeID)startID, (NodeID)endID, nodePath);
 			visualiser.ShowPath(nodePath);
 
 			stringPull.Optimize(graph, from, to, nodePath, optimisedPath);

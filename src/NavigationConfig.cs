@@ -63,6 +63,7 @@ namespace Base
 			{
 				navigation = new NavigationNative();
 			}
+			navCache[scene] = navigation;
 		}
 	}
 }

@@ -8,13 +8,14 @@ namespace Base
 	public class NavigationNative : INavigation
 	{
 		/// <summary>
-		/// Appends to the list without clearing it; on a failed query the corners array may be
-		/// empty and nothing is added.
+		/// Clears the list, then fills it; on a failed query the corners array may be empty and the
+		/// list stays empty.
 		/// </summary>
 		public void CalculatePath(Vector3 from, Vector3 to, List<Vector3> path)
 		{
 			var unityPath = new NavMeshPath();
 			NavMesh.CalculatePath(from, to, NavMesh.AllAreas, unityPath);
+			path.Clear();
 			path.AddRange(unityPath.corners);
 		}
 
@@ -25,6 +26,7 @@ namespace Base
 		{
 			var unityPath = new NavMeshPath();
 			NavMesh.CalculatePath(from, to, NavMesh.AllAreas, unityPath);
+			path.Clear();
 			path.AddRange(unityPath.corners);
 			callback?.Invoke(path);
 		}

@@ -64,13 +64,13 @@ namespace Base
 					{
 						continue;
 					}
-					// Step cost is the squared centroid distance times the neighbour's weight; the
-					// end node only supplies the argument order.
+					// Step cost is the centroid distance times the neighbour's weight; the end node
+					// only supplies the argument order.
 					var newMovementCostToNeighbour = gNode + GetDistance(graph, node, neighbour, endNode);
 					if (newMovementCostToNeighbour < itemNeighbour.G || 
 						!openList.Contains(neighbour))
 					{
-						// The heuristic is also a squared, weighted distance, so it is not
+						// The heuristic is the distance weighted by the end triangle, so it is not
 						// guaranteed to underestimate.
 						var euclideanDistance = GetDistance(graph, neighbour, endNode, endNode);
 						itemNeighbour.G = newMovementCostToNeighbour;
@@ -193,7 +193,7 @@ namespace Base
 			var v4 = graph.GetVertex((int)vID2);
 			var v5 = graph.GetVertex((int)vID3);
 			var centreTo = (v3 + v4 + v5) / 3;
-			return (centre - centreTo).sqrMagnitude;
+			return (centre - centreTo).magnitude;
 		}
 
 		Vector3 GetClosestPointOnNode(NavGraphPlus graph, NavNode from, Vector3 to)

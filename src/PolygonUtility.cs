@@ -265,9 +265,16 @@ namespace Base
 
             Vector3 base_vector = p2 - p1;
             var rand_vector = (p3 - p1);
-            // Each axis lerps with its own random factor, so the result is not confined to the
-            // triangle; with all three equal it would lie on the segment from p2 to p3.
-            var final_vector = new Vector3(Mathf.Lerp(base_vector.x, rand_vector.x, UnityEngine.Random.Range(0f, 1f)), Mathf.Lerp(base_vector.y, rand_vector.y, UnityEngine.Random.Range(0f, 1f)), Mathf.Lerp(base_vector.z, rand_vector.z, UnityEngine.Random.Range(0f, 1f)));
+            // Two random factors along the edges from p1; a pair past the diagonal is folded back
+            // into the triangle.
+            var u = UnityEngine.Random.Range(0f, 1f);
+            var v = UnityEngine.Random.Range(0f, 1f);
+            if (u + v > 1f)
+            {
+                u = 1f - u;
+                v = 1f - v;
+            }
+            var final_vector = base_vector * u + rand_vector * v;
             return p1 + final_vector;
         }
 
