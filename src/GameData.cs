@@ -132,7 +132,7 @@ namespace Base
             {
                 // English needs no fallback of itself. Every other language falls back to en-US
                 // for any key it lacks.
-                DataSheet fallbackSheet = language == "en-US" ? null : new DataSheet("LOCKIT/en-US", false);
+                LangDataSheet fallbackSheet = language == "en-US" ? null : new LangDataSheet("LOCKIT/en-US", false);
                 _langSheet = new LanguageSheet(new LangDataSheet(prefix, false), fallbackSheet);
             }
             catch
@@ -264,7 +264,7 @@ namespace Base
             Dictionary<string, string> fallback;
             Dictionary<string, List<string>> dataMultiValue;
 
-            public LanguageSheet(LangDataSheet sheet, DataSheet fallbackSheet)
+            public LanguageSheet(LangDataSheet sheet, LangDataSheet fallbackSheet)
             {
                 data = new Dictionary<string, string>(sheet.Keys.Length);
                 fallback = new Dictionary<string, string>(fallbackSheet == null ? 0 : fallbackSheet.Keys.Length);
@@ -312,7 +312,7 @@ namespace Base
                 {
                     //if string exists but is empty
                     if (string.IsNullOrEmpty(value))
-                        value = "???_" + value;
+                        value = "???_" + key;
                     return true;
                 }
                 return false;
@@ -422,9 +422,8 @@ namespace Base
                 _nullRow = new T();
                 TextAsset file = Resources.Load<TextAsset>(filePath);
                 rawData = file.text;
-                // Line 0 is the header. A trailing newline leaves an empty last line, which
-                // becomes a row with an id of "".
-                string[] lines = rawData.Split('\n');
+                // Line 0 is the header. A trailing newline is dropped, so it adds no empty row.
+                string[] lines = rawData.TrimEnd('\r', '\n').Split('\n');
                 headers = lines[0].Replace("\r", "").Split('\t');
                 keys = new string[lines.Length - 1];
                 rows = new Dictionary<string, T>(lines.Length - 1);
@@ -792,9 +791,8 @@ namespace Base
                 {
                     float.TryParse(cell[0], NumberStyles.Any, FloatParseInfo, out float min);
                     float.TryParse(cell[1], NumberStyles.Any, FloatParseInfo, out float max);
-                    // The float Range includes its upper bound, so the +1f widens the range by a
-                    // whole unit: "2;5" yields any value from 2 to 6.
-                    return Random.Range(min, max + 1f);
+                    // The float Range includes its upper bound: "2;5" yields any value from 2 to 5.
+                    return Random.Range(min, max);
                 }
                 float.TryParse(cell[0], NumberStyles.Any, FloatParseInfo, out float tmp);
                 return tmp;

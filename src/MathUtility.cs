@@ -209,9 +209,10 @@ namespace Base
         {
             string decimalSeperator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
-            // Truncates to two decimals without rounding: 2.057 gives "2.05".
+            // Truncates to two decimals without rounding: 2.057 gives "2.05". The decimal keeps
+            // the float's shown digits, so 2.05 is not read as 2.0499.
             int integer = (int)number;
-            int real = (int)(100 * (number - integer));
+            int real = (int)(100 * ((decimal)number - integer));
 
             string numberText;
             if (real == 0)

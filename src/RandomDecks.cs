@@ -148,7 +148,7 @@ namespace Base
         {
             for (var i = items.Length - 1; i > 0; i--)
             {
-                var index = Random.Range(0, i);
+                var index = Random.Range(0, i + 1);
                 (items[index], items[i]) = (items[i], items[index]);
             }
         }

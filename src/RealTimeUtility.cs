@@ -407,17 +407,17 @@ namespace Base
                 minutes += GetDaysInMonth(month--, IsLeapYear(year));
             }
 
-            // Years before the base are folded to a positive count, so they also add minutes
-            // rather than subtract them.
+            // Years after the base year add their days; the base year and those before it
+            // subtract theirs, giving a date before 0.
             year -= (BaseYear + 1);
-            if (year < 0)
-            {
-                year *= -1;
-            }
             while (year > 0)
             {
                 // Note we check the month when the year goes below 1
-                minutes += GetDaysInYear(year--);
+                minutes += GetDaysInYear(BaseYear + year--);
+            }
+            while (year < 0)
+            {
+                minutes -= GetDaysInYear(BaseYear + 1 + year++);
             }
             minutes *= DayToMinutes;
             minutes += hour * 60 + minute;
@@ -444,8 +444,8 @@ namespace Base
             // Negative input divides toward zero and never enters the loop, yielding year 1.
             rawTime = rawTime / DayToMinutes;
             int daysInYear;
-            // remove years and increase year counter
-            while (rawTime >= (daysInYear = GetDaysInYear(year)))
+            // remove years and increase year counter; leap years are those of the calendar
+            while (rawTime >= (daysInYear = GetDaysInYear(year + BaseYear)))
             {
                 rawTime -= daysInYear;
                 ++year;
@@ -462,8 +462,8 @@ namespace Base
 
         private static int GetMonthInner(ref int rawTime)
         {
-            // Leap status of the year index from GetYearInner (1-based offset, not the calendar
-            // year) decides February's length.
+            // Leap status of the calendar year from GetYearInner decides February's length, as
+            // it decides the year lengths there.
             int year = GetYearInner(ref rawTime);
 
             int month = 1;
@@ -580,23 +580,22 @@ namespace Base
         public static int AddToDate(int date, int addYears = 0, int addMonths = 0, int addDays = 0, int addHours = 0, int addMinutes = 0)
         {
             int year = GetYear(date);
+            int month = GetMonth(date);
             {
                 int yearsMod = addYears < 0 ? -1 : 1;
                 for (var i = 0; i < Mathf.Abs(addYears); i++)
                 {
+                    // Each step adds the length of the year whose February it crosses.
+                    int yearDays = GetDaysInYear((month > 2 ? year + 1 : year) - (yearsMod < 0 ? 1 : 0));
                     year += yearsMod;
-                    // Adds the length of the year being entered, tested on the calendar year,
-                    // while conversions use year offsets.
-                    int yearDays = GetDaysInYear(year);
                     date += yearDays * DayToMinutes * yearsMod;
                 }
 
-                int month = GetMonth(date);
                 int monthsMod = addMonths < 0 ? -1 : 1;
                 for (var i = 0; i < Mathf.Abs(addMonths); i++)
                 {
-                    // Uses the length of the month being left, so going back one month subtracts
-                    // the current month's length, not the previous one's.
+                    // Adding a month adds the length of the month being left; going back one
+                    // subtracts the length of the month being entered.
                     int days = GetDaysInMonth(month, IsLeapYear(year));
                     month += monthsMod;
                     if (monthsMod > 0 && month > 12)
@@ -609,6 +608,8 @@ namespace Base
                         month = 12;
                         year -= 1;
                     }
+                    if (monthsMod < 0)
+                        days = GetDaysInMonth(month, IsLeapYear(year));
                     date += days * DayToMinutes * monthsMod;
                 }
 

@@ -139,8 +139,9 @@ namespace Base
         public static AnimationCurve ToCurve(string value)
         {
             // Keyframes are joined by '+', each holding seven ';' fields: time, value, in and out
-            // tangent, in and out weight, weighted mode.
-            var keys = value.Split(new char[] { '+' }, System.StringSplitOptions.RemoveEmptyEntries);
+            // tangent, in and out weight, weighted mode. A '+' after an exponent's 'E' is part of
+            // its number.
+            var keys = Array.FindAll(System.Text.RegularExpressions.Regex.Split(value, @"(?<![Ee])\+"), key => key.Length > 0);
             if (keys.Length == 0)
                 return new AnimationCurve();
 

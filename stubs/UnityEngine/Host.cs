@@ -280,7 +280,7 @@ namespace UnityEngine
             c.destroyed = true;
             if (c is MonoBehaviour mb) StopCoroutines(mb);
             invokes.RemoveAll(i => i.owner == (object)c);
-            if (!(c is Transform)) c.owner.components.Remove(c);
+            if (!(c is Transform)) c.owner.components.RemoveAll(x => ReferenceEquals(x, c));
         }
 
         // ---- coroutines ----

@@ -166,7 +166,9 @@ namespace UnityEngine
                     if (type.IsArray) list[i] = items[i]; else list.Add(items[i]);
                 return list;
             }
-            object target = existing ?? Activator.CreateInstance(type, true);
+            // Like Unity, a serializable class without a parameterless constructor is created without running one.
+            object target = existing ?? (type.IsValueType || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(type, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type));
             Read(node.AsObject(), target, resolve);
             return target;
         }
