@@ -110,7 +110,7 @@ namespace Base
                     return false;
                 }
 
-                if ( communicate.callbackTarget.Param.CommunicateType != callbackTarget.Param.CommunicateType )
+                if ( communicate.callbackTarget.Param.CommunicateType != callbackTarget.Param.CommunicateType && communicate.callbackTarget.Param.HidesCommunicates != null )
                 {
                     foreach ( var hidesType in communicate.callbackTarget.Param.HidesCommunicates )
                     {
@@ -170,10 +170,10 @@ namespace Base
             Events.Generic.Communicate.OnFinish.Subscribe( marker, OnCommunicateFinish );
 
             // Hides present notices whose type is in this one's hide list: animated ones play
-            // Exit, the rest finish at once.
+            // Exit, the rest finish at once. Walked from the end, as each hidden one leaves the list.
             if ( this.callbackTarget.Param.HidesCommunicates != null && this.callbackTarget.Param.HidesCommunicates.Count > 0 )
             {
-                for ( int i = 0; i < _communicatesPresent.Count; i++ )
+                for ( int i = _communicatesPresent.Count - 1; i >= 0; i-- )
                 {
                     var present = _communicatesPresent[i];
                     bool found = false;

@@ -81,9 +81,10 @@ namespace Base {
             yield return BlendAlpha(0f);
 
             if (communicateQuery.Count > 0) {
-                // When the queue is empty, current keeps pointing at this finished coroutine and
-                // is not cleared here.
                 current = StartCoroutine(ShowPrompt());
+            }
+            else {
+                current = null;
             }
         }
 

@@ -35,10 +35,9 @@ namespace Base {
                     idPairs[item.team].Add(item.name);
                 }
 
-                // This return leaves the whole method, so the categories after the first empty one
-                // are never filled.
+                // An empty category gets no title; the categories after it are still filled.
                 if (idPairs.Count == 0) {
-                    return;
+                    continue;
                 }
 
                 // The category title comes first in the hierarchy, followed by the teams and

@@ -118,6 +118,7 @@ namespace Base {
 
         private void OnStopDisplayingSubtitles() {
             _currentSubtitles = null;
+            _timePlayed = -1;
             subtitleText.gameObject.SetActive(false);
             _rawImage.enabled = false;
 

@@ -63,7 +63,7 @@ namespace Base
                     // A tag counts as a sprite link only if an underscore appears before its
                     // closing '>'. For example, "<#ff0000>" has no underscore first, so it is
                     // skipped.
-                    if (divider > closeTag)
+                    if (divider < 0 || divider > closeTag)
                     {
                         // not a sprite link in the first place
                         continue;

@@ -58,7 +58,7 @@ namespace UnityEngine
                     if (t != null && GetComponent(t) == null) AddComponent(t);
             var c = (Component)Activator.CreateInstance(type, true);
             c.owner = this;
-            if (type == typeof(RectTransform) && components.Count > 0) { ((Transform)c).CopyTransform((Transform)components[0]); components[0] = c; }
+            if (type == typeof(RectTransform) && components.Count > 0) { ((Transform)c).TakePlace((Transform)components[0]); components[0] = c; }
             else components.Add(c);
             Host.Added(c);
             return c;

@@ -1,8 +1,11 @@
 // Stand-in for Unity's Resources, TextAsset, ScriptableObject and JsonUtility (Unity is not available here).
-// Resources/ beside the program: text files are TextAssets; a .asset file is a ScriptableObject written as JSON
-// with "$type" (its class's full name) and its serialized fields, a reference to another asset given by its path.
+// Resources/ beside the program: text files are TextAssets; a .asset file is a ScriptableObject (or a blank
+// placeholder of another asset type, such as a Sprite) written as JSON with "$type" (its class's full name) and its
+// serialized fields, a reference to another asset given by its path.
 // A .prefab file is a GameObject asset written as JSON: {"name", "active" (default true), "components": [{"$type",
-// serialized fields...}], "children": [same form]}; it is kept in no scene (Awake runs only on its Instantiate clones).
+// serialized fields...}], "children": [same form]}; a reference to a part of the same prefab is {"path": the names
+// from the prefab's root down to the object, separated by '/', "" for the root}, giving that object or its
+// component of the field's type. It is kept in no scene (Awake runs only on its Instantiate clones).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -79,9 +82,9 @@ namespace UnityEngine
             string typeName = (string)json["$type"];
             var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null);
             if (type == null) return null;
-            var so = (ScriptableObject)Activator.CreateInstance(type, true);
-            Serializer.Read(json, so, (node, t) => node is JsonValue v && v.TryGetValue(out string p) ? Load(p, t) : null);
-            return ScriptableObject.Awaken(so);
+            var asset = (Object)Activator.CreateInstance(type, true);
+            Serializer.Read(json, asset, (node, t) => node is JsonValue v && v.TryGetValue(out string p) ? Load(p, t) : null);
+            return asset is ScriptableObject so ? ScriptableObject.Awaken(so) : asset;
         }
 
         /// <summary>An inactive parent outside the scenes, so that prefab assets never wake and are never found.</summary>
@@ -93,7 +96,18 @@ namespace UnityEngine
             return holder.transform;
         }
 
+        /// <summary>Builds the whole hierarchy first, then reads the components' fields, as they may refer to its parts.</summary>
         static GameObject LoadPrefab(JsonObject json, Transform parent)
+        {
+            var fields = new List<(Component, JsonObject)>();
+            var root = BuildPrefab(json, parent, fields);
+            foreach (var (c, node) in fields)
+                Serializer.Read(node, c, (n, t) => n is JsonObject part ? PrefabPart(root, (string)part["path"], t)
+                    : n is JsonValue v && v.TryGetValue(out string p) ? Load(p, t) : null);
+            return root;
+        }
+
+        static GameObject BuildPrefab(JsonObject json, Transform parent, List<(Component, JsonObject)> fields)
         {
             var go = new GameObject((string)json["name"] ?? "");
             Host.Unregister(go);
@@ -103,11 +117,17 @@ namespace UnityEngine
             {
                 string typeName = (string)node["$type"];
                 var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).First(t => t != null);
-                var c = go.GetComponent(type) ?? go.AddComponent(type);
-                Serializer.Read(node.AsObject(), c, (n, t) => n is JsonValue v && v.TryGetValue(out string p) ? Load(p, t) : null);
+                fields.Add((go.GetComponent(type) ?? go.AddComponent(type), node.AsObject()));
             }
-            foreach (var child in json["children"]?.AsArray() ?? new JsonArray()) LoadPrefab(child.AsObject(), go.transform);
+            foreach (var child in json["children"]?.AsArray() ?? new JsonArray()) BuildPrefab(child.AsObject(), go.transform, fields);
             return go;
+        }
+
+        static Object PrefabPart(GameObject root, string path, Type type)
+        {
+            var t = root.transform;
+            foreach (string name in path.Split('/', StringSplitOptions.RemoveEmptyEntries)) t = t.children.First(c => c.gameObject.name == name);
+            return type == typeof(GameObject) ? t.gameObject : t.GetComponent(type);
         }
     }
 

@@ -20,6 +20,18 @@ namespace UnityEngine
             localScale = other.localScale;
         }
 
+        /// <summary>Takes the place in the hierarchy of the transform it replaces (a RectTransform added to the object).</summary>
+        internal void TakePlace(Transform old)
+        {
+            CopyTransform(old);
+            parentValue = old.parentValue;
+            if (parentValue != null) parentValue.children[parentValue.children.IndexOf(old)] = this;
+            children.AddRange(old.children);
+            foreach (var child in children) child.parentValue = this;
+            old.children.Clear();
+            old.parentValue = null;
+        }
+
         public Transform parent
         {
             get => parentValue;

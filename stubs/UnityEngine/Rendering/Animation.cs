@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine's Animator, AnimatorStateInfo, StateMachineBehaviour and AnimatorControllerPlayable
-// (Unity is not available here): no clips play; parameters are kept and the current state's time advances.
+// (Unity is not available here): no clips play; parameters are kept and the current state's time advances, and a
+// state's animation event at the end of its clip calls its function on the object's scripts.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Animations;
@@ -18,6 +19,16 @@ namespace UnityEngine
         public float stateLength = 1f;
         /// <summary>The behaviours on the controller's states; each animator runs its own copies.</summary>
         public List<StateMachineBehaviour> stateBehaviours = new List<StateMachineBehaviour>();
+        /// <summary>The controller's states that a trigger enters and whose clip ends with an animation event.</summary>
+        public List<StateEvent> stateEvents = new List<StateEvent>();
+        [NonSerialized] string pendingEvent;
+
+        [Serializable]
+        public class StateEvent
+        {
+            public string trigger;
+            public string function;
+        }
 
         /// <summary>CRC-32 of the name, as Unity's parameter and state ids.</summary>
         public static int StringToHash(string name)
@@ -34,8 +45,18 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => parameters[StringToHash(name)] = value ? 1f : 0f;
         public void SetFloat(string name, float value) => parameters[StringToHash(name)] = value;
         public void SetInteger(int id, int value) => parameters[id] = value;
-        /// <summary>Stays set until reset: no transition here consumes it.</summary>
-        public void SetTrigger(int id) => parameters[id] = 1f;
+        /// <summary>Stays set until reset: no transition here consumes it. A state event's trigger enters its state.</summary>
+        public void SetTrigger(int id)
+        {
+            parameters[id] = 1f;
+            foreach (var e in stateEvents)
+                if (StringToHash(e.trigger) == id)
+                {
+                    state = id;
+                    time = 0f;
+                    pendingEvent = e.function;
+                }
+        }
         public void SetTrigger(string name) => SetTrigger(StringToHash(name));
 
         public bool GetBool(string name) => GetFloat(name) != 0f;
@@ -58,6 +79,12 @@ namespace UnityEngine
         void Update()
         {
             time += Time.deltaTime * speed / stateLength;
+            if (pendingEvent != null && time >= 1f)
+            {
+                string function = pendingEvent;
+                pendingEvent = null;
+                foreach (var script in GetComponents<MonoBehaviour>()) Host.Message(script.GetType(), function)?.Invoke(script, null);
+            }
             if (running == null)
             {
                 running = new List<StateMachineBehaviour>();

@@ -96,10 +96,11 @@ namespace UnityEngine.EventSystems
             if (!t.gameObject.activeInHierarchy || !(t is RectTransform rt)) return;
             var group = t.GetComponent<CanvasGroup>();
             if (group && group.enabled && !group.blocksRaycasts) return;
-            bool inside = rt.ContainsScreenPoint(point);
             var mask = t.GetComponent<Mask>();
+            bool target = t.GetComponents<Graphic>().Any(g => g.enabled && g.raycastTarget);
+            bool inside = (target || (mask && mask.enabled)) && rt.ContainsScreenPoint(point);
             if (mask && mask.enabled && !inside) return;
-            if (inside && t.GetComponents<Graphic>().Any(g => g.enabled && g.raycastTarget)) top = t.gameObject;
+            if (inside && target) top = t.gameObject;
             foreach (Transform child in t) Walk(child, point, ref top);
         }
 
