@@ -72,8 +72,8 @@ namespace Base
             bool foundKeyword = false;
             for (i = 0; i < _commands.Count; i++)
             {
-                // Exact match against the lower-cased name, so the keyword must already be lower
-                // case to match.
+                // Exact match against the lower-cased name. Help lower-cases the keyword before
+                // calling this.
                 if (_commands[i].name != keyword)
                 {
                     continue;
@@ -156,7 +156,7 @@ namespace Base
         [DebugCommand("Explains how a method works or lists methods, if none given", false)]
         private void Help(string sMethod)
         {
-            _console.Help(sMethod);
+            _console.Help(sMethod.ToLower());
         }
 
         [DebugCommand("Lists all commands with name containing search word", false)]
@@ -222,15 +222,16 @@ namespace Base
         [DebugCommand("Returns a cheat value for specific cheat or all, if not specified", false)]
         private void CheatGet(string sCheat)
         {
-            _console.AddLine(string.Format("{0}: {1}", sCheat, DebugConsole.GetCheat(sCheat)));
+            _console.AddLine(string.Format("{0}: {1}", sCheat, DebugConsole.GetCheat(sCheat.ToLower())));
         }
 
         [DebugCommand("Sets a cheat state to a value", false)]
         private void CheatSet(string sCheat, string nValue)
         {
-            // Unparsable values become 0, which turns the cheat off.
+            // Unparsable values become 0, which turns the cheat off. The name is kept lower-cased,
+            // as the console looks a cheat typed alone up in lower case.
             int value = GetIntValue(nValue);
-            DebugConsole.SetCheat(sCheat, value);
+            DebugConsole.SetCheat(sCheat.ToLower(), value);
         }
 
         [DebugCommand("Sets an in-game timescale to a specified value", false)]
@@ -466,7 +467,7 @@ namespace Base
         }
 
         /// <summary>
-        /// Macros are stored in PlayerPrefs under their own name as commands joined by '_'. A
+        /// Macros are stored in PlayerPrefs under their lower-case name as commands joined by '_'. A
         /// missing key gives an empty list.
         /// </summary>
         private List<string> LoadMacro(string name)
@@ -531,7 +532,7 @@ namespace Base
         [DebugCommand("Invokes a saved macro", false)]
         private void M(string sMacro)
         {
-            List<string> commands = LoadMacro(sMacro);
+            List<string> commands = LoadMacro(sMacro.ToLower());
             for (int i = 0; i < commands.Count; i++)
             {
                 // Each stored command runs through the full dispatch path. A macro that names
@@ -543,6 +544,9 @@ namespace Base
         [DebugCommand("Adds a command to a macro keyword. Command's parameters must be separated with '_'", false)]
         private void MAdd(string sMacro, string sCommand)
         {
+            // Kept under the lower-cased name, as the console looks a macro typed alone up in lower
+            // case.
+            sMacro = sMacro.ToLower();
             List<string> commands = LoadMacro(sMacro);
             // The console splits its input on spaces, so the command's arguments arrive '_'-joined
             // as one argument and are restored here. For example, "MoveTo_1_2_3" is stored as
@@ -554,7 +558,7 @@ namespace Base
         [DebugCommand("Deletes a macro keyword", false)]
         private void MRem(string sMacro)
         {
-            DeleteMacro(sMacro);
+            DeleteMacro(sMacro.ToLower());
         }
 
         [DebugCommand("Lists all saved macros", false)]

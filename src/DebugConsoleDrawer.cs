@@ -92,9 +92,9 @@ namespace Base
 			}
 
 			// Space accepts the red suggestion only when the input does not already contain it, so
-			// typing a space after a full command name is not overwritten.
+			// typing a space after a full command name, in any case, is not overwritten.
 			if (Event.current.type == EventType.KeyUp && Event.current.keyCode == KeyCode.Space &&
-			    !string.IsNullOrEmpty(_lastAutoFill) && !currentInput.Contains(_lastAutoFill))
+			    !string.IsNullOrEmpty(_lastAutoFill) && !currentInput.ToLower().Contains(_lastAutoFill))
 			{
 				currentInput = _lastAutoFill;
 				_lastAutoFill = "";
@@ -232,7 +232,7 @@ namespace Base
 
 			// History is a stack with index 0 newest; entries newer than the recalled one are
 			// dropped before the accepted command is pushed to the front.
-			for (int i = 0; i < _commandHistoryID && i < _commandHistory.Count; i++)
+			for (int i = 0; i < _commandHistoryID; i++)
 			{
 				_commandHistory.RemoveAt(0);
 			}
