@@ -101,8 +101,8 @@ namespace Base
             if (!Mathf.Approximately(yawMouseDelta, 0f)) yaw += yawMouseDelta * rotateSpeedMouse * deltaTime;
 
             // The clamp window moves with whole turns; (int) truncates toward zero, so at yaw 725
-            // the offset is 2, and with the default ±360 limits the window is -358..362.
-            float clampedYaw = Mathf.Clamp(yaw, (int)(yaw / 360) + minAngle, (int)(yaw / 360) + maxAngle);
+            // the offset is 720, and with the default ±360 limits the window is 360..1080.
+            float clampedYaw = Mathf.Clamp(yaw, (int)(yaw / 360) * 360 + minAngle, (int)(yaw / 360) * 360 + maxAngle);
             // Eases toward the clamped yaw instead of snapping, so a yaw past a limit drifts back
             // over several frames.
             yaw = Mathf.Lerp(yaw, clampedYaw, smoothRot * deltaTime);

@@ -49,6 +49,9 @@ public class CameraStrategicControls : CameraState
 	private Vector2 _mouseMovement = Vector2.zero;
 	
 	private Vector3 _targetLocalCamPos;
+	// SmoothDamp velocities, kept from frame to frame.
+	private float _zoomVelocity;
+	private Vector3 _pivotVelocity;
 	private const float ScrollStep = 0.033f;
 
 	private float lastCameraHeight;
@@ -283,9 +286,9 @@ public class CameraStrategicControls : CameraState
 
 	void ClampInBounds()
 	{
-		// The world position is built through camTransform itself, then mapped back the same way,
-		// so clamping is done in world x/z only.
-		var camPos = camTransform.TransformPoint(_targetLocalCamPos);
+		// The target is local to the pivot, so it is taken to world space through the pivot,
+		// clamped in world x/z only, and mapped back the same way.
+		var camPos = pivotTransform.TransformPoint(_targetLocalCamPos);
 
 		var clampedPos = camPos;
 		clampedPos.x = Mathf.Clamp(clampedPos.x, _cameraBounds.x, _cameraBounds.y);
@@ -302,7 +305,7 @@ public class CameraStrategicControls : CameraState
 			_panOffsetZ = Vector3.zero;
 		}
 
-		clampedPos = camTransform.InverseTransformPoint(clampedPos);
+		clampedPos = pivotTransform.InverseTransformPoint(clampedPos);
 		_targetLocalCamPos = clampedPos;
 	}
 
@@ -477,8 +480,7 @@ public class CameraStrategicControls : CameraState
 
 	    
 	    //SHARED
-	    float zoomVelocity = 0f;
-	    _targetLocalCamPos.y = Mathf.SmoothDamp(_targetLocalCamPos.y, lastCameraHeight, ref zoomVelocity,
+	    _targetLocalCamPos.y = Mathf.SmoothDamp(_targetLocalCamPos.y, lastCameraHeight, ref _zoomVelocity,
 		    smoothZoomSpeed);
 			
 	    camTransform.localPosition = _targetLocalCamPos;
@@ -496,8 +498,7 @@ public class CameraStrategicControls : CameraState
 	    if (Physics.Raycast(new Ray(camTransform.position, camTransform.forward), out RaycastHit hit, MaxRaycastDistance,
 		    Mask))
 	    {
-		    Vector3 pivotVelocity = Vector3.zero;
-		    var targetUnstable = Vector3.SmoothDamp(pivotTransform.position, hit.point, ref pivotVelocity, smoothZoomSpeed, 10000,
+		    var targetUnstable = Vector3.SmoothDamp(pivotTransform.position, hit.point, ref _pivotVelocity, smoothZoomSpeed, 10000,
 			    deltaTime);
 		    SetNewpivotTransformPos(targetUnstable);
 	    }

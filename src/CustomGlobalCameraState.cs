@@ -41,7 +41,11 @@ namespace Base
 	        GameSpeedManager.Unpause(GameSpeedManager.PauseType.UI_Secondary);
 	        
 	        Events.Generic.Camera.OnCameraCustomStateChange -= OnCameraStateToggle;
-            if (IsOn) GameSpeedManager.UndoBlock(this);
+            if (IsOn)
+            {
+	            GameSpeedManager.UndoBlock(this);
+	            if (!_wasPaused) GameSpeedManager.UndoBlock(GetType());
+            }
         }
 
         private void OnCameraStateToggle(string name)

@@ -18,6 +18,9 @@ namespace Base
         #region OPTIONS
         public GameOptions()
         {
+            // Set before the defaults fire OnOptionsChanged, so a listener that reads an option
+            // gets this instance instead of constructing another one.
+            _instance = this;
             _rawData = new Dictionary<string, string>();
             _options = new List<OptionInstance>();
 

@@ -261,10 +261,11 @@ namespace Base
 					globalWeight += _controllers[i].weight;
 				}
 			}
-			//-- Update all states       
+			//-- Update all states; a state still active at weight 0 gets this Update too, where
+			// its exit test runs.
 			foreach (var state in _controllers)
 			{
-				if (state.weight <= 0) continue;
+				if (state.weight <= 0 && !state.IsActive) continue;
 				state.Update(deltaTime);
 			}
 

@@ -62,6 +62,7 @@ namespace UnityEngine
                 Send("FixedUpdate");
                 Time.inFixedStep = false;
             }
+            InputSystem.InputSystem.Update();
             Send("Update");
             foreach (var inv in invokes.Where(i => i.time <= Time.time).ToList())
             {
@@ -280,7 +281,7 @@ namespace UnityEngine
             c.destroyed = true;
             if (c is MonoBehaviour mb) StopCoroutines(mb);
             invokes.RemoveAll(i => i.owner == (object)c);
-            if (!(c is Transform)) c.owner.components.Remove(c);
+            if (!(c is Transform)) c.owner.components.RemoveAll(x => ReferenceEquals(x, c));
         }
 
         // ---- coroutines ----

@@ -1,5 +1,5 @@
 // Stand-in for Unity's Input System package (Unity is not available here): devices whose controls report the
-// input that the host feeds (Host.Press, Host.MoveMouse, Host.Scroll).
+// input that the host feeds (Host.Press, Host.MoveMouse, Host.Scroll), and the update event that reads them before Update.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +25,14 @@ namespace UnityEngine.InputSystem
         protected ButtonControl Button(string controlName) => Add(new ButtonControl(), controlName);
         protected KeyControl Key(string controlName) => Add(new KeyControl(), controlName);
 
+        /// <summary>A stick whose directions are buttons of the device ("pad:leftStick/up"...).</summary>
+        protected Vector2Control Stick(string controlName)
+        {
+            string p = prefix + controlName + "/";
+            float Axis(string minus, string plus) => (Host.IsDown(p + plus) ? 1f : 0f) - (Host.IsDown(p + minus) ? 1f : 0f);
+            return Add(new Vector2Control(() => new Vector2(Axis("left", "right"), Axis("down", "up"))), controlName);
+        }
+
         T Add<T>(T control, string controlName) where T : InputControl
         {
             control.name = controlName;
@@ -39,12 +47,23 @@ namespace UnityEngine.InputSystem
         public static Keyboard current { get; } = new Keyboard();
 
         public readonly KeyControl anyKey, escapeKey, f1Key;
+        public readonly KeyControl wKey, aKey, sKey, dKey, qKey, eKey, upArrowKey, downArrowKey, leftArrowKey, rightArrowKey;
 
         Keyboard()
         {
             anyKey = new AnyKeyControl { name = "anyKey" };
             escapeKey = Key("escape");
             f1Key = Key("f1");
+            wKey = Key("w");
+            aKey = Key("a");
+            sKey = Key("s");
+            dKey = Key("d");
+            qKey = Key("q");
+            eKey = Key("e");
+            upArrowKey = Key("upArrow");
+            downArrowKey = Key("downArrow");
+            leftArrowKey = Key("leftArrow");
+            rightArrowKey = Key("rightArrow");
         }
 
         sealed class AnyKeyControl : KeyControl
@@ -58,14 +77,16 @@ namespace UnityEngine.InputSystem
     {
         public static Mouse current { get; } = new Mouse();
 
-        public readonly ButtonControl leftButton, rightButton;
+        public readonly ButtonControl leftButton, rightButton, middleButton;
         public readonly Vector2Control position = new Vector2Control(() => Host.mousePosition);
+        public readonly Vector2Control scroll = new Vector2Control(() => Host.scrollDelta);
 
         Mouse()
         {
             prefix = "mouse:";
             leftButton = Button("left");
             rightButton = Button("right");
+            middleButton = Button("middle");
         }
     }
 
@@ -74,6 +95,7 @@ namespace UnityEngine.InputSystem
         public static Gamepad current { get; internal set; }
 
         public readonly ButtonControl buttonSouth, buttonEast, buttonWest, buttonNorth, startButton, selectButton;
+        public readonly Vector2Control leftStick, rightStick;
 
         public Gamepad()
         {
@@ -84,11 +106,18 @@ namespace UnityEngine.InputSystem
             buttonNorth = Button("buttonNorth");
             startButton = Button("start");
             selectButton = Button("select");
+            leftStick = Stick("leftStick");
+            rightStick = Stick("rightStick");
         }
     }
 
     public static class InputSystem
     {
+        /// <summary>Raised each frame once the input is read, before the frame's Update.</summary>
+        public static event Action onAfterUpdate;
+
+        internal static void Update() => onAfterUpdate?.Invoke();
+
         public static T AddDevice<T>() where T : InputDevice, new()
         {
             var device = new T();
