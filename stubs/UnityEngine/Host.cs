@@ -62,6 +62,7 @@ namespace UnityEngine
                 Send("FixedUpdate");
                 Time.inFixedStep = false;
             }
+            InputSystem.InputSystem.Update();
             Send("Update");
             foreach (var inv in invokes.Where(i => i.time <= Time.time).ToList())
             {

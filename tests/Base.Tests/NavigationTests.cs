@@ -33,9 +33,11 @@ namespace Base.Tests
             Game.Start();
         }
 
-        /// <summary>The main camera (made here until the start has one), over the given point, looking down.</summary>
+        /// <summary>The tester's view: the camera rig and the terrain set aside, a main camera over the point looks down.</summary>
         static Camera CameraOver(Vector3 point)
         {
+            GameObject.Find("RTSCamera")?.SetActive(false);
+            GameObject.Find("Terrain")?.SetActive(false);
             var cam = Camera.main ? Camera.main : new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
             cam.transform.position = point + Vector3.up * 10f;
             cam.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
@@ -159,7 +161,7 @@ namespace Base.Tests
         public void NavTesterClicksSetStartAndTargetAndDrawThePath()
         {
             Start();
-            CameraOver(V(1.5f, 0.5f));
+            Set(Object.FindObjectOfType<NavTester>(), "camera", CameraOver(V(1.5f, 0.5f)));
             Host.Press("mouse:left");
             Game.Frames(2);
             CameraOver(V(6.5f, 5.5f));
