@@ -132,6 +132,7 @@ namespace UnityEngine
             }
             guiEvents.Add(new Event { type = EventType.KeyDown, keyCode = KeyCode.Return, character = '\n' });
             guiEvents.Add(new Event { type = EventType.KeyUp, keyCode = KeyCode.Return });
+            Used("key");
         }
 
         public static void MoveMouse(float x, float y)
