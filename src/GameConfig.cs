@@ -38,6 +38,7 @@ namespace Base
             _options.Add(new Option_Resolution());
             _options.Add(new Option_ShadowQuality());
             _options.Add(new Option_TextureQuality());
+            _options.Add(new Option_ParticlesQuality());
 
             //OTHER
             _options.Add(new Option_Tutorials());

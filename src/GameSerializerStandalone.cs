@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -36,6 +37,7 @@ namespace Base
         }
 
         private Thread _workThread;
+        private CancellationTokenSource _stopSource;
         private byte[] _serializationData;
         private string _filePath;
 
@@ -49,6 +51,7 @@ namespace Base
                 return;
             }
 
+            _stopSource = new CancellationTokenSource();
             _workThread = new Thread( DeserializationProcess );
             _workThread.Start();
         }
@@ -56,6 +59,7 @@ namespace Base
         protected override void Serialize( byte[] data )
         {
             _serializationData = data;
+            _stopSource = new CancellationTokenSource();
             _workThread = new Thread( SerializationProcess );
             _workThread.Start();
         }
@@ -78,10 +82,11 @@ namespace Base
                 return;
             }
 
-            // Discards any partial data so the pending callback sees failure.
-            _workThread.Abort();
-            SetDeserializationData( null );
+            // Cancels the file operation and waits for the worker to end, then discards any partial
+            // data so the pending callback sees failure.
+            _stopSource.Cancel();
             OnFinishWorking();
+            SetDeserializationData( null );
         }
 
         private void SerializationProcess()
@@ -92,12 +97,24 @@ namespace Base
                 File.Delete( _filePath );
             }
 
-            File.WriteAllBytes( _filePath, _serializationData );
+            try
+            {
+                File.WriteAllBytesAsync( _filePath, _serializationData, _stopSource.Token ).Wait();
+            }
+            catch ( AggregateException e ) when ( e.InnerException is OperationCanceledException )
+            {
+            }
         }
 
         private void DeserializationProcess()
         {
-            SetDeserializationData( File.ReadAllBytes( _filePath ) );
+            try
+            {
+                SetDeserializationData( File.ReadAllBytesAsync( _filePath, _stopSource.Token ).Result );
+            }
+            catch ( AggregateException e ) when ( e.InnerException is OperationCanceledException )
+            {
+            }
         }
 
         public override void GetSaveInfo( string file, System.Action<GameSave.SaveFileInfo> callback )
@@ -147,7 +164,7 @@ namespace Base
         {
             if ( _workThread != null )
             {
-                // Join waits for a thread that has ended or was aborted, so the thread reference
+                // Join waits for a thread that has ended or was stopped, so the thread reference
                 // can be dropped.
                 _workThread.Join();
                 _workThread = null;

@@ -116,7 +116,7 @@ namespace UnityEngine
         public static string ToJson(object obj, bool prettyPrint = false)
         {
             var node = Serializer.Write(obj, obj.GetType(), o => new JsonObject { ["instanceID"] = o.GetInstanceID() });
-            return node.ToJsonString(new System.Text.Json.JsonSerializerOptions { WriteIndented = prettyPrint });
+            return node.ToJsonString(new System.Text.Json.JsonSerializerOptions(System.Text.Json.JsonSerializerOptions.Default) { WriteIndented = prettyPrint });
         }
 
         public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
