@@ -37,6 +37,7 @@ namespace UnityEngine
         {
             foreach (var go in objects.ToList()) DestroyNow(go);
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); keys.Clear(); guiEvents.Clear(); deviceUpdated.Clear();
+            mousePosition = scrollDelta = default;
             Time.Reset();
             Application.Reset();
             SceneManager.Reset();

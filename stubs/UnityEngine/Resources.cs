@@ -164,7 +164,7 @@ namespace UnityEngine
             if (type == typeof(string)) return JsonValue.Create((string)value ?? "");
             if (type.IsEnum) return JsonValue.Create(Convert.ToInt64(value));
             if (type.IsPrimitive) return JsonValue.Create(value);
-            if (type.IsArray || type.IsGenericType)
+            if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 var element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
                 var array = new JsonArray();
@@ -186,7 +186,7 @@ namespace UnityEngine
             if (type.IsEnum) return Enum.ToObject(type, node.GetValue<long>());
             if (type == typeof(bool)) return node.GetValueKind() == System.Text.Json.JsonValueKind.Number ? node.GetValue<int>() != 0 : node.GetValue<bool>();
             if (type.IsPrimitive) return Convert.ChangeType(node.GetValue<double>(), type);
-            if (type.IsArray || type.IsGenericType)
+            if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 var element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
                 var items = node.AsArray().Select(n => Read(n, element, null, resolve)).ToList();

@@ -14,7 +14,7 @@ namespace Base.Tests
     public class OptionsSaveTests
     {
         /// <summary>Runs frames until the file work is done (it runs on its own thread).</summary>
-        internal static void Until(Func<bool> done)
+        static void Until(Func<bool> done)
         {
             for (int i = 0; i < 2000 && !done(); i++)
             {
@@ -39,6 +39,7 @@ namespace Base.Tests
             Events.Generic.OnOptionsChanged += onChanged;
             try
             {
+                Singleton<GameData>.Create();
                 GameOptions.Instance.ResetDefaults();
                 Assert.Equal(1f, Global("VolumeCinematics"));
                 Assert.Equal(new[] { 1, 2, 2, 2 }, new[] { QualitySettings.vSyncCount, GameOptions.GetIntOption("Particles"),
@@ -58,11 +59,15 @@ namespace Base.Tests
                 GameOptions.SetStringOption("Language", "pl-PL");
                 GameOptions.SetFloatOption("Gamma", 1f);
                 GameOptions.SetFloatOption("Brightness", 0.25f);
-                Assert.Equal(new[] { "VolumeSfx", "VolumeDx", "VSync", "TextureQuality", "Particles", "RenderingMode", "Resolution", "Language", "Gamma", "Brightness" }, changed);
+                GameOptions.SetIntOption("Antialiasing", 5);
+                Assert.Equal(new[] { "VolumeSfx", "VolumeDx", "VSync", "TextureQuality", "Particles", "RenderingMode", "Resolution", "Language", "Gamma", "Brightness", "Antialiasing" }, changed);
                 Assert.Equal((1f, 0.25f), (Global("VolumeSfx"), Global("VolumeDx")));
                 Assert.Equal((0, 2, 2), (QualitySettings.vSyncCount, QualitySettings.masterTextureLimit, GameOptions.GetIntOption("Particles")));
                 Assert.Equal((FullScreenMode.Windowed, 1280, 720), (Screen.fullScreenMode, Screen.width, Screen.height));
                 Assert.Equal("pl-PL", GameData.CurrentLanguage);
+                var cameraData = Camera.main.GetComponent<HDAdditionalCameraData>();
+                Assert.Equal((HDAdditionalCameraData.AntialiasingMode.SubpixelMorphologicalAntiAliasing, HDAdditionalCameraData.SMAAQualityLevel.Low),
+                    (cameraData.antialiasing, cameraData.SMAAQuality));
                 GameOptions.SetStringOption("Resolution", "800 x 600, 60");
                 Assert.Equal(1920, Screen.width);
 
@@ -91,6 +96,16 @@ namespace Base.Tests
         }
 
         [Fact]
+        public void OptionsMadeFirstByTheCameraStartWithoutRecursion()
+        {
+            typeof(Singleton<GameOptions>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Game.Start();
+            Game.Frames(1);
+            Assert.True(GameOptions.Exists);
+            Assert.Equal(HDAdditionalCameraData.AntialiasingMode.TemporalAntialiasing, Camera.main.GetComponent<HDAdditionalCameraData>().antialiasing);
+        }
+
+        [Fact]
         public void OptionsSaveAsKeyValueLinesAndLoadBack()
         {
             Game.Start();
@@ -102,7 +117,7 @@ namespace Base.Tests
                 GameOptions.SetBoolOption("Tutorials", false);
                 GameOptions.Instance.SaveOptions();
                 string file = Path.Combine(Application.persistentDataPath, "Options.bl");
-                Until(() => File.Exists(file) && !GameSave.SerializerBusy);
+                Until(() => !GameSave.SerializerBusy);
                 string[] lines = File.ReadAllLines(file);
                 Assert.Contains("VolumeMaster = 0.050", lines);
                 Assert.Contains("ShadowQuality = 3", lines);
@@ -159,7 +174,7 @@ namespace Base.Tests
         public void ForceFinishStopsTheWorkAndTheLoadFails()
         {
             Game.Start();
-            File.WriteAllBytes(Path.Combine(Application.persistentDataPath, "big.bl"), new byte[64 << 20]);
+            File.WriteAllBytes(Path.Combine(Application.persistentDataPath, "big.bl"), new byte[16 << 20]);
             string read = "not called";
             bool failed = false;
             GameSave.TryLoad("big", data => read = data, () => failed = true);
@@ -167,6 +182,51 @@ namespace Base.Tests
             Game.Frames(1);
             Assert.Equal(("not called", true), (read, failed));
             Assert.False(GameSave.SerializerBusy);
+        }
+
+        [Fact]
+        public void GameStateSaveThenLoadPutsTheCameraBack()
+        {
+            Game.Start();
+            int saves = 0, loads = 0;
+            Action onSave = () => saves++, onLoad = () => loads++;
+            Events.Generic.SaveState.OnSave += onSave;
+            Events.Generic.SaveState.OnLoad += onLoad;
+            try
+            {
+                Game.Frames(2);
+                RTSCamera.TeleportTo(new Vector3(450f, 0f, 520f), 90f, 0.8f);
+                Game.Frames(120);
+                RTSCamera.GetCameraDataForSerialization(out var position, out var yaw, out var zoom);
+                GameSave.SaveGameState("state1");
+                Assert.True(GameSave.SavePending);
+                Until(() => saves == 1);
+                Assert.False(GameSave.SavePending);
+                string raw = GameSave.GetSaveRawData();
+                Assert.Equal(raw, File.ReadAllText(Path.Combine(Application.persistentDataPath, "state1.bl")));
+                Assert.Contains("\"sceneToLoad\":\"Main\"", raw);
+                Assert.Contains("Base.CameraSaveContainer,Base", raw);
+                Assert.Equal("", GameSave.GetSaveHeader(raw));
+
+                RTSCamera.TeleportTo(new Vector3(600f, 0f, 400f), 200f, 0.2f);
+                Game.Frames(60);
+                var camera = RTSCamera.Instance;
+                GameSave.LoadGameState("state1");
+                Assert.True(GameSave.LoadPending);
+                Until(() => loads == 1);
+                Assert.False(GameSave.LoadPending || camera);
+                Game.Frames(120);
+                RTSCamera.GetCameraDataForSerialization(out var loadedPosition, out var loadedYaw, out var loadedZoom);
+                Assert.Equal(position, loadedPosition);
+                Assert.Equal(yaw, loadedYaw, 2);
+                Assert.Equal(zoom, loadedZoom, 2);
+                Assert.Equal(1, saves);
+            }
+            finally
+            {
+                Events.Generic.SaveState.OnSave -= onSave;
+                Events.Generic.SaveState.OnLoad -= onLoad;
+            }
         }
 
         [Fact]
