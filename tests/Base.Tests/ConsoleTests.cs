@@ -165,6 +165,8 @@ namespace Base.Tests
             RuntimeManager.StudioSystem.getParameterByName("Danger", out float danger);
             RuntimeManager.StudioSystem.getParameterByName("Calm", out float calm);
             Assert.Equal((2f, 0.25f), (danger, calm));
+            Run("TestPP 2");
+            Assert.Equal("PP Cold", GameObject.Find("PP Volume").GetComponent<UnityEngine.Rendering.Volume>().profile.name);
 
             var agent = PlayersManager.GetPlayerAgent(0);
             Run("ScreenShot 2");
