@@ -18,6 +18,9 @@ namespace Base
         #region OPTIONS
         public GameOptions()
         {
+            // Set before the defaults fire OnOptionsChanged, so a listener that reads an option
+            // gets this instance instead of constructing another one.
+            _instance = this;
             _rawData = new Dictionary<string, string>();
             _options = new List<OptionInstance>();
 
@@ -38,6 +41,7 @@ namespace Base
             _options.Add(new Option_Resolution());
             _options.Add(new Option_ShadowQuality());
             _options.Add(new Option_TextureQuality());
+            _options.Add(new Option_ParticlesQuality());
 
             //OTHER
             _options.Add(new Option_Tutorials());

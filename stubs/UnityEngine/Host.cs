@@ -37,6 +37,7 @@ namespace UnityEngine
         {
             foreach (var go in objects.ToList()) DestroyNow(go);
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); keys.Clear(); guiEvents.Clear(); deviceUpdated.Clear();
+            mousePosition = scrollDelta = default;
             Time.Reset();
             Application.Reset();
             SceneManager.Reset();
@@ -62,6 +63,7 @@ namespace UnityEngine
                 Send("FixedUpdate");
                 Time.inFixedStep = false;
             }
+            InputSystem.InputSystem.Update();
             Send("Update");
             foreach (var inv in invokes.Where(i => i.time <= Time.time).ToList())
             {
@@ -130,6 +132,7 @@ namespace UnityEngine
             }
             guiEvents.Add(new Event { type = EventType.KeyDown, keyCode = KeyCode.Return, character = '\n' });
             guiEvents.Add(new Event { type = EventType.KeyUp, keyCode = KeyCode.Return });
+            Used("key");
         }
 
         public static void MoveMouse(float x, float y)

@@ -136,7 +136,7 @@ namespace UnityEngine
         public static string ToJson(object obj, bool prettyPrint = false)
         {
             var node = Serializer.Write(obj, obj.GetType(), o => new JsonObject { ["instanceID"] = o.GetInstanceID() });
-            return node.ToJsonString(new System.Text.Json.JsonSerializerOptions { WriteIndented = prettyPrint });
+            return node.ToJsonString(new System.Text.Json.JsonSerializerOptions(System.Text.Json.JsonSerializerOptions.Default) { WriteIndented = prettyPrint });
         }
 
         public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
@@ -184,7 +184,7 @@ namespace UnityEngine
             if (type == typeof(string)) return JsonValue.Create((string)value ?? "");
             if (type.IsEnum) return JsonValue.Create(Convert.ToInt64(value));
             if (type.IsPrimitive) return JsonValue.Create(value);
-            if (type.IsArray || type.IsGenericType)
+            if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 var element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
                 var array = new JsonArray();
@@ -206,7 +206,7 @@ namespace UnityEngine
             if (type.IsEnum) return Enum.ToObject(type, node.GetValue<long>());
             if (type == typeof(bool)) return node.GetValueKind() == System.Text.Json.JsonValueKind.Number ? node.GetValue<int>() != 0 : node.GetValue<bool>();
             if (type.IsPrimitive) return Convert.ChangeType(node.GetValue<double>(), type);
-            if (type.IsArray || type.IsGenericType)
+            if (type.IsArray || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 var element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
                 var items = node.AsArray().Select(n => Read(n, element, null, resolve)).ToList();

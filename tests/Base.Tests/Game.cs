@@ -12,9 +12,10 @@ namespace Base.Tests
     /// <summary>Runs the start and the frame loop as the player does, with its own persistent data folder.</summary>
     public static class Game
     {
-        public static void Start()
+        /// <param name="dataDir">The persistent data folder: a new one, unless a restart passes the old one.</param>
+        public static void Start(string dataDir = null)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "base-tests-" + Guid.NewGuid().ToString("N"));
+            string dir = dataDir ?? Path.Combine(Path.GetTempPath(), "base-tests-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", dir);
             // A new run starts from fresh statics: the old scene's pools go as on a scene load, and
             // the object cache is made anew by its [RuntimeInitializeOnLoadMethod].
