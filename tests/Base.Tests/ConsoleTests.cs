@@ -206,6 +206,10 @@ namespace Base.Tests
                 Assert.False(skipAll);
                 Game.Frames(3);
                 Assert.False(PlayerAgentBase.AnyGamepadButtonPressed || PlayerAgentBase.IsSkipButtonPressed(out skipAll));
+                // The pad stays the device in use after it is gone, until the keyboard is used.
+                InputSystem.RemoveDevice(pad);
+                Game.Frames(1);
+                Assert.True(PlayerAgentBase.GamepadInUse);
 
                 Host.Press("escape");
                 Game.Frames(1);
