@@ -12,7 +12,6 @@ namespace UnityEngine.Events
         [NonSerialized] UnityAction listeners;
 
         public void AddListener(UnityAction call) => listeners += call;
-        public void RemoveListener(UnityAction call) => listeners -= call;
         public void Invoke() => listeners?.Invoke();
     }
 }
