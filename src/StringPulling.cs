@@ -35,10 +35,11 @@ namespace Base
             Vector3 portalLeft = graph.GetVertex(edges[0].il); // first sorted by id LESS
             Vector3 portalRight = graph.GetVertex(edges[0].ir); // first sorted by id greater
 
-            for (int i = 1; i < edges.Count; i++ )
+            // The goal is the last portal, both sides at it, so the corner before it is kept.
+            for (int i = 1; i <= edges.Count; i++ )
             {
-                Vector3 left = graph.GetVertex(edges[i].il);
-                Vector3 right = graph.GetVertex(edges[i].ir);
+                Vector3 left = i < edges.Count ? graph.GetVertex(edges[i].il) : to;
+                Vector3 right = i < edges.Count ? graph.GetVertex(edges[i].ir) : to;
 
                 bool isRight = IsRight(portalApex, portalRight, right); // right side narrows
                 if (isRight)

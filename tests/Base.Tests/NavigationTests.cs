@@ -11,7 +11,7 @@ using Object = UnityEngine.Object;
 namespace Base.Tests
 {
     /// <summary>
-    /// The start's navigation: a 4 by 3 grid of 2 m cells (x 0..8, z 0..6), two triangles a cell (triangle
+    /// The start's navigation: a 4 by 3 grid of 2 m cells (N(0, 0)..N(8, 6)), two triangles a cell (triangle
     /// 2c is the upper-left half of cell c, 2c+1 the lower-right); triangle 2 is not walkable, the middle
     /// row's inner cells (triangles 10..13) are Field, cost 3, the rest Grass, cost 1.
     /// </summary>
@@ -23,6 +23,8 @@ namespace Base.Tests
         static void Set(object o, string field, object value) => o.GetType().GetField(field, Any).SetValue(o, value);
         static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
         static Vector3 V(float x, float z) => new Vector3(x, 0f, z);
+        /// <summary>A point of the start's navigation grid, which lies in the start's view.</summary>
+        static Vector3 N(float x, float z) => new Vector3(496f, 15.2f, 484f) + V(x, z);
 
         static void AssertNear(Vector3 expected, Vector3 actual) => Assert.True((expected - actual).magnitude < 1e-3f, $"{expected} != {actual}");
 
@@ -50,26 +52,32 @@ namespace Base.Tests
         {
             Start();
             var nav = Assert.IsType<SceneNavigation>(NavigationConfig.Current);
-            var path = new List<Vector3> { V(9f, 9f) };
+            var path = new List<Vector3> { N(9f, 9f) };
 
             // Straight across the middle row would cross the Field; the path keeps to the Grass above it.
-            nav.CalculatePath(V(1f, 3f), V(7f, 3f), path);
-            Assert.Equal(new[] { V(1f, 3f), V(2f, 4f), V(6f, 4f), V(7f, 3f) }, path);
+            nav.CalculatePath(N(1f, 3f), N(7f, 3f), path);
+            Assert.Equal(new[] { N(1f, 3f), N(2f, 4f), N(6f, 4f), N(7f, 3f) }, path);
 
             // Across the unwalkable triangle: the path turns away from the straight line.
-            nav.CalculatePath(V(2.5f, 0.3f), V(1.5f, 0.5f), path);
+            nav.CalculatePath(N(2.5f, 0.3f), N(1.5f, 0.5f), path);
             Assert.True(path.Count > 2);
-            Assert.Equal(V(2.5f, 0.3f), path[0]);
-            Assert.Equal(V(1.5f, 0.5f), path[^1]);
-            Assert.All(path, p => Assert.True(p.z >= 2f || p.x >= 4f || p == path[0] || p == path[^1], p.ToString()));
+            Assert.Equal(N(2.5f, 0.3f), path[0]);
+            Assert.Equal(N(1.5f, 0.5f), path[^1]);
+            Assert.All(path, p => Assert.True(p.z >= N(0f, 2f).z || p.x >= N(4f, 0f).x || p == path[0] || p == path[^1], p.ToString()));
+
+            // The corner just before the goal is kept: round the unwalkable triangle, and round the Field.
+            nav.CalculatePath(N(1.5f, 0.5f), N(2.5f, 3f), path);
+            Assert.Equal(new[] { N(1.5f, 0.5f), N(2f, 2f), N(2.5f, 3f) }, path);
+            nav.CalculatePath(N(1f, 5.5f), N(7f, 2.5f), path);
+            Assert.Equal(new[] { N(1f, 5.5f), N(6f, 4f), N(7f, 2.5f) }, path);
 
             // Into the unwalkable triangle: no way there, only the start.
-            nav.CalculatePath(V(1f, 1f), V(2.5f, 1.5f), path);
-            Assert.Equal(new[] { V(1f, 1f) }, path);
+            nav.CalculatePath(N(1f, 1f), N(2.5f, 1.5f), path);
+            Assert.Equal(new[] { N(1f, 1f) }, path);
 
             // One triangle: a straight line.
-            nav.CalculatePath(V(0.5f, 5.5f), V(0.6f, 5.8f), path);
-            Assert.Equal(new[] { V(0.5f, 5.5f), V(0.6f, 5.8f) }, path);
+            nav.CalculatePath(N(0.5f, 5.5f), N(0.6f, 5.8f), path);
+            Assert.Equal(new[] { N(0.5f, 5.5f), N(0.6f, 5.8f) }, path);
         }
 
         [Fact]
@@ -78,21 +86,21 @@ namespace Base.Tests
             Start();
             var nav = NavigationConfig.Current;
             var expected = new List<Vector3>();
-            nav.CalculatePath(V(1f, 3f), V(7f, 5f), expected);
+            nav.CalculatePath(N(1f, 3f), N(7f, 5f), expected);
 
             var path = new List<Vector3>();
             List<Vector3> reported = null;
-            nav.CalculatePath(V(1f, 3f), V(7f, 5f), path, p => reported = p);
+            nav.CalculatePath(N(1f, 3f), N(7f, 5f), path, p => reported = p);
             Assert.Null(reported);
             Game.Frames(1);
             Assert.Same(path, reported);
             Assert.Equal(expected, path);
 
-            var point = V(-1f, 3f);
+            var point = N(-1f, 3f);
             Assert.False(nav.SamplePosition(ref point, NavMesh.AllAreas, 0.5f));
-            Assert.Equal(V(-1f, 3f), point);
+            Assert.Equal(N(-1f, 3f), point);
             Assert.True(nav.SamplePosition(ref point, NavMesh.AllAreas, 2f));
-            AssertNear(V(0f, 3f), point);
+            AssertNear(N(0f, 3f), point);
         }
 
         [Fact]
@@ -161,24 +169,31 @@ namespace Base.Tests
         public void NavTesterClicksSetStartAndTargetAndDrawThePath()
         {
             Start();
-            Set(Object.FindObjectOfType<NavTester>(), "camera", CameraOver(V(1.5f, 0.5f)));
+            var logs = new List<string>();
+            Application.logMessageReceived += (message, trace, type) => logs.Add(message);
+            // Through the start's camera, the grid lies in front of the view's centre.
+            Host.MoveMouse(900f, 290f);
             Host.Press("mouse:left");
             Game.Frames(2);
-            CameraOver(V(6.5f, 5.5f));
+            Host.MoveMouse(1000f, 370f);
             Host.Press("mouse:right");
             Game.Frames(2);
 
-            AssertNear(V(1.5f, 0.5f), GameObject.Find("From").transform.position);
-            AssertNear(V(6.5f, 5.5f), GameObject.Find("Target").transform.position);
+            var from = GameObject.Find("From").transform.position;
+            var to = GameObject.Find("Target").transform.position;
+            Assert.True((N(1f, 1.04f) - from).magnitude < 0.05f, from.ToString());
+            Assert.True((N(6.1f, 5.3f) - to).magnitude < 0.05f, to.ToString());
             var nodes = GameObject.Find("Path").GetComponent<LineRenderer>();
             var corners = GameObject.Find("OptimisedPath").GetComponent<LineRenderer>();
             Assert.True(nodes.positionCount > 2);
-            AssertNear(new Vector3(4f, 0f, 2f) / 3f, nodes.GetPosition(0));
-            AssertNear(new Vector3(20f, 0f, 16f) / 3f, nodes.GetPosition(nodes.positionCount - 1));
-            // The tester's graph has no weights: the open grid gives a straight line.
-            Assert.Equal(2, corners.positionCount);
-            AssertNear(V(1.5f, 0.5f), corners.GetPosition(0));
-            AssertNear(V(6.5f, 5.5f), corners.GetPosition(1));
+            AssertNear(N(2f / 3f, 4f / 3f), nodes.GetPosition(0));
+            AssertNear(N(20f / 3f, 16f / 3f), nodes.GetPosition(nodes.positionCount - 1));
+            // The tester's graph has no weights; the line keeps to the triangles searched, turning at their corner.
+            Assert.Equal(3, corners.positionCount);
+            AssertNear(from, corners.GetPosition(0));
+            AssertNear(N(4f, 4f), corners.GetPosition(1));
+            AssertNear(to, corners.GetPosition(2));
+            Assert.DoesNotContain(logs, l => l.Contains("Exception"));
             Assert.Contains("Refresh", Host.ScreenText());
         }
 
@@ -190,9 +205,9 @@ namespace Base.Tests
             go.SetActive(false);
             var tester = go.AddComponent<TriangleLookupTester>();
             Set(tester, "mesh", Object.FindObjectOfType<NavSetup>().NavMesh);
-            Set(tester, "target", new GameObject("Target") { transform = { position = V(5.5f, 0.5f) } }.transform);
-            Set(tester, "triangleVerts", new[] { V(0f, 0f), V(0f, 2f), V(2f, 0f) }.Select(p => new GameObject { transform = { position = p } }.transform).ToArray());
-            Set(tester, "camera", CameraOver(V(3.5f, 2.5f)));
+            Set(tester, "target", new GameObject("Target") { transform = { position = N(5.5f, 0.5f) } }.transform);
+            Set(tester, "triangleVerts", new[] { N(0f, 0f), N(0f, 2f), N(2f, 0f) }.Select(p => new GameObject { transform = { position = p } }.transform).ToArray());
+            Set(tester, "camera", CameraOver(N(3.5f, 2.5f)));
             var mode = tester.GetType().GetField("mode", Any);
             mode.SetValue(tester, Enum.Parse(mode.FieldType, "sampleMesh"));
             go.SetActive(true);
