@@ -78,7 +78,8 @@ namespace Base
 		}
 		
 		/// <summary>
-		/// Inputs reset before removal, so the removed state also clears its held buttons.
+		/// Inputs reset before removal, so the removed state also clears its held buttons. A state
+		/// removed while active exits.
 		/// </summary>
 		public static void UnregisterControler(CameraState stateControler)
 		{
@@ -87,7 +88,7 @@ namespace Base
 				state.OnResetInputs();
 			}
 
-			_controllers.Remove(stateControler);
+			if (_controllers.Remove(stateControler) && stateControler.IsActive) stateControler.OnExit();
 		}
 		
 		/// <summary>
@@ -99,6 +100,7 @@ namespace Base
 		
 		public static void EnableFreeCamera()
 		{
+			foreach (var dropped in _controllers) if (dropped.IsActive) dropped.OnExit();
 			_controllers.Clear();
 			RegisterControler(MonoSingleton<RTSCamera>.Instance.freeControls);
 		}
@@ -152,12 +154,14 @@ namespace Base
 
 		public static void EnableStrategicCamera()
 		{
+			foreach (var dropped in _controllers) if (dropped.IsActive) dropped.OnExit();
 			_controllers.Clear();
 			RegisterControler(MonoSingleton<RTSCamera>.Instance.strategicControls);
 		}
 
 		public static void ForceState(CameraState state)
 		{
+			foreach (var dropped in _controllers) if (dropped.IsActive) dropped.OnExit();
 			_controllers.Clear();
 			RegisterControler(state);
 		}
@@ -228,6 +232,8 @@ namespace Base
 		{
 			base.OnDestroy();
 			Generic.OnOptionsChanged.Unsubscribe("Antialiasing", OnAntiAliasingSettingsChanged);
+			// Emptied without exits, as the states belong to the scene being unloaded.
+			_controllers.Clear();
 		}
 
 		private int _shaderPivotHash = Shader.PropertyToID("CAMERA_PIVOT");

@@ -29,12 +29,14 @@ namespace Base
 		}
 
 		// W/A/S/D, the arrows and the left stick pan; Q/E and the right stick rotate; the wheel
-		// zooms; the right button drags the view and the middle button drags the rotation.
+		// zooms; the right button drags the view and the middle button drags the rotation. While
+		// the player's inputs are disabled (the console has them) the rig is passed none.
 		private void ReadInputs()
 		{
 			var keyboard = Keyboard.current;
 			var mouse = Mouse.current;
 			var gamepad = Gamepad.current;
+			bool inputs = !PlayersManager.GetPlayerAgent(0).InputsDisabled;
 
 			Vector2 pan = new Vector2(Axis(keyboard.aKey, keyboard.dKey), Axis(keyboard.sKey, keyboard.wKey))
 				+ new Vector2(Axis(keyboard.leftArrowKey, keyboard.rightArrowKey), Axis(keyboard.downArrowKey, keyboard.upArrowKey));
@@ -45,16 +47,16 @@ namespace Base
 				rotation += gamepad.rightStick.ReadValue();
 			}
 
-			OnPan(pan);
-			OnRotate(rotation);
-			OnZoom(mouse.scroll.ReadValue().y);
-			OnPanButton(mouse.rightButton.isPressed);
-			OnRotationButton(mouse.middleButton.isPressed);
+			OnPan(inputs ? pan : Vector2.zero);
+			OnRotate(inputs ? rotation : Vector2.zero);
+			OnZoom(inputs ? mouse.scroll.ReadValue().y : 0f);
+			OnPanButton(inputs && mouse.rightButton.isPressed);
+			OnRotationButton(inputs && mouse.middleButton.isPressed);
 
 			Vector2 pointer = mouse.position.ReadValue();
-			OnFreeMove(pointer - _lastPointer);
+			OnFreeMove(inputs ? pointer - _lastPointer : Vector2.zero);
 			_lastPointer = pointer;
-			OnMousePos(pointer);
+			if (inputs) OnMousePos(pointer);
 		}
 
 		private static float Axis(ButtonControl negative, ButtonControl positive)
