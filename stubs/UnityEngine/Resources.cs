@@ -5,7 +5,8 @@
 // A .prefab file is a GameObject asset written as JSON: {"name", "active" (default true), "components": [{"$type",
 // serialized fields...}], "children": [same form]}; a reference to a part of the same prefab is {"path": the names
 // from the prefab's root down to the object, separated by '/', "" for the root}, giving that object or its
-// component of the field's type. It is kept in no scene (Awake runs only on its Instantiate clones).
+// component of the field's type, or of the class that its "$type" names (for a field of type Object). It is kept in
+// no scene (Awake runs only on its Instantiate clones).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -102,7 +103,7 @@ namespace UnityEngine
             var fields = new List<(Component, JsonObject)>();
             var root = BuildPrefab(json, parent, fields);
             foreach (var (c, node) in fields)
-                Serializer.Read(node, c, (n, t) => n is JsonObject part ? PrefabPart(root, (string)part["path"], t)
+                Serializer.Read(node, c, (n, t) => n is JsonObject part ? PrefabPart(root, part, t)
                     : n is JsonValue v && v.TryGetValue(out string p) ? Load(p, t) : null);
             return root;
         }
@@ -123,10 +124,11 @@ namespace UnityEngine
             return go;
         }
 
-        static Object PrefabPart(GameObject root, string path, Type type)
+        static Object PrefabPart(GameObject root, JsonObject part, Type type)
         {
             var t = root.transform;
-            foreach (string name in path.Split('/', StringSplitOptions.RemoveEmptyEntries)) t = t.children.First(c => c.gameObject.name == name);
+            foreach (string name in ((string)part["path"]).Split('/', StringSplitOptions.RemoveEmptyEntries)) t = t.children.First(c => c.gameObject.name == name);
+            if (part["$type"] != null) type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType((string)part["$type"])).First(x => x != null);
             return type == typeof(GameObject) ? t.gameObject : t.GetComponent(type);
         }
     }

@@ -114,8 +114,9 @@ namespace Base.Tests
             Assert.True(crate.activeSelf);
             Assert.StartsWith("No FMOD Studio Emitter found", Run("SoundSetParam Volume 1"));
 
+            // The emitter beside the Crate and the Barrel.
             var emitter = GameObject.Find("AmbienceEmitter");
-            Console.Select(emitter);
+            Click(1218f, 540f);
             Run("SoundSetParam Volume 2", "SoundSetParamContinous Pitch 0,5");
             Assert.Equal(2f, emitter.GetComponent<StudioEventEmitter>().Params["Volume"]);
             Assert.Equal(0.5f, emitter.GetComponent<StudioEventEmitter>().Params["Pitch"]);

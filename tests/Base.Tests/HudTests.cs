@@ -56,9 +56,11 @@ namespace Base.Tests
             Assert.True(shown[1].GetComponent<Animator>().GetBool("Entry"));
             Assert.Equal(1, CommunicateInstance.CountCommunicates(1));
 
-            // A click runs the caller's callback, and the notice goes back to its pool once its exit
-            // animation ends.
-            shown[0].OnClick();
+            // A click on it runs the caller's callback, and the notice goes back to its pool once its
+            // exit animation ends. It is the first in the column, at its top (y 980 to 1040).
+            Host.MoveMouse(960f, 1010f);
+            Host.Press("mouse:left");
+            Game.Frames(2);
             Assert.Equal(new[] { "Supplies arrived" }, clicks);
             Assert.Equal(1, finished);
             Game.Frames(31);

@@ -110,7 +110,9 @@ namespace Base.Tests
             var emitter = UnityEngine.Object.FindObjectOfType<StudioEventEmitter>();
             Game.Type("soundsetparam Speed 3");
             Assert.Empty(emitter.Params);
-            UnityEngine.Object.FindObjectOfType<DebugConsole>().Select(emitter.gameObject);
+            Host.MoveMouse(1218f, 540f);
+            Host.Press("mouse:left");
+            Game.Frames(2);
             Game.Type("soundsetparam Speed 3.7");
             Assert.Equal(0f, emitter.Params["Speed"]);
             Game.Type("soundsetparam Speed 3");

@@ -1,5 +1,7 @@
-// Stand-in for UnityEngine.UI's Selectable, Navigation and Slider (Unity is not available here).
+// Stand-in for UnityEngine.UI's Selectable, Navigation, Button and Slider (Unity is not available here).
 using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
@@ -15,6 +17,22 @@ namespace UnityEngine.UI
     public class Selectable : MonoBehaviour
     {
         public Navigation navigation { get; set; }
+    }
+
+    /// <summary>A left click runs onClick.</summary>
+    public class Button : Selectable, IPointerClickHandler
+    {
+        [Serializable]
+        public class ButtonClickedEvent : UnityEvent
+        {
+        }
+
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (eventData.button == PointerEventData.InputButton.Left) onClick.Invoke();
+        }
     }
 
     /// <summary>A value between min and max shown by stretching the fill rect's anchors.</summary>
