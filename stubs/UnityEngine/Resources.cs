@@ -80,8 +80,7 @@ namespace UnityEngine
         static Object LoadAsset(string file)
         {
             var json = JsonNode.Parse(File.ReadAllText(file)).AsObject();
-            string typeName = (string)json["$type"];
-            var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null);
+            var type = TypeNamed((string)json["$type"]);
             if (type == null) return null;
             var asset = (Object)Activator.CreateInstance(type, true);
             Serializer.Read(json, asset, (node, t) => node is JsonValue v && v.TryGetValue(out string p) ? Load(p, t) : null);
@@ -116,8 +115,7 @@ namespace UnityEngine
             go.SetActive((bool?)json["active"] ?? true);
             foreach (var node in json["components"]?.AsArray() ?? new JsonArray())
             {
-                string typeName = (string)node["$type"];
-                var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).First(t => t != null);
+                var type = TypeNamed((string)node["$type"]);
                 fields.Add((go.GetComponent(type) ?? go.AddComponent(type), node.AsObject()));
             }
             foreach (var child in json["children"]?.AsArray() ?? new JsonArray()) BuildPrefab(child.AsObject(), go.transform, fields);
@@ -128,9 +126,11 @@ namespace UnityEngine
         {
             var t = root.transform;
             foreach (string name in ((string)part["path"]).Split('/', StringSplitOptions.RemoveEmptyEntries)) t = t.children.First(c => c.gameObject.name == name);
-            if (part["$type"] != null) type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType((string)part["$type"])).First(x => x != null);
+            if (part["$type"] != null) type = TypeNamed((string)part["$type"]);
             return type == typeof(GameObject) ? t.gameObject : t.GetComponent(type);
         }
+
+        static Type TypeNamed(string name) => AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
     }
 
     public static class JsonUtility
