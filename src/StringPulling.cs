@@ -30,10 +30,10 @@ namespace Base
             ParseNodes(pathIn, graph, edges);
 
             Vector3 portalApex = from;
-            // Indexes edges[0] without a count check, so a single-node path or a first pair with
-            // no shared edge would throw here.
-            Vector3 portalLeft = graph.GetVertex(edges[0].il); // first sorted by id LESS
-            Vector3 portalRight = graph.GetVertex(edges[0].ir); // first sorted by id greater
+            // With no portal (a single-node path, or a first pair with no shared edge) the funnel
+            // opens on the goal, so the path is the start and the goal.
+            Vector3 portalLeft = edges.Count > 0 ? graph.GetVertex(edges[0].il) : to; // first sorted by id LESS
+            Vector3 portalRight = edges.Count > 0 ? graph.GetVertex(edges[0].ir) : to; // first sorted by id greater
 
             // The goal is the last portal, both sides at it, so the corner before it is kept.
             for (int i = 1; i <= edges.Count; i++ )

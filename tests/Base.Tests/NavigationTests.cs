@@ -193,6 +193,17 @@ namespace Base.Tests
             AssertNear(from, corners.GetPosition(0));
             AssertNear(N(4f, 4f), corners.GetPosition(1));
             AssertNear(to, corners.GetPosition(2));
+
+            // Both markers in one triangle: the line runs straight from the start marker to the target.
+            Host.Press("mouse:left");
+            Game.Frames(2);
+            Host.MoveMouse(1003f, 368f);
+            Host.Press("mouse:right");
+            Game.Frames(2);
+            to = GameObject.Find("Target").transform.position;
+            Assert.Equal(2, corners.positionCount);
+            AssertNear(GameObject.Find("From").transform.position, corners.GetPosition(0));
+            AssertNear(to, corners.GetPosition(1));
             Assert.DoesNotContain(logs, l => l.Contains("Exception"));
             Assert.Contains("Refresh", Host.ScreenText());
         }
