@@ -54,7 +54,12 @@ namespace Base
 
         public override void OnMousePos(Vector2 mousePos)
         {
-            if (!Application.isFocused) return;
+            // Without focus the edge pan stops, so the camera does not keep scrolling.
+            if (!Application.isFocused)
+            {
+                this.panMouseMovement = Vector2.zero;
+                return;
+            }
 
             // Edge easing runs only when a mouse position arrives, so its rate depends on how
             // often this is called.

@@ -123,7 +123,7 @@ public class CameraStrategicControls : CameraState
 	
 	public override void OnCameraRotate(Vector2 rotation)
 	{
-		if(!RotationBlocked) _lastYaw = rotation.x;
+		_lastYaw = RotationBlocked ? 0f : rotation.x;
 	}
 
 	public override void OnPanButton(bool state)
@@ -241,9 +241,9 @@ public class CameraStrategicControls : CameraState
 	 */
 	public void Jump(Vector3 groundPos, float yRot)
 	{
-		// The height is taken relative to the terrain origin, since SampleHeight ignores the
-		// terrain's own y offset.
-		groundPos.y = Terrain.activeTerrain.SampleHeight(groundPos) - Terrain.activeTerrain.transform.position.y;
+		// The terrain's own y offset is added, since SampleHeight gives the height relative to the
+		// terrain origin.
+		groundPos.y = Terrain.activeTerrain.SampleHeight(groundPos) + Terrain.activeTerrain.transform.position.y;
 			
 		// Get desired position
 		Vector3 targetCamForward = Quaternion.Euler(SamplePitch(), 0, 0) * Vector3.down ;

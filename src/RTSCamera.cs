@@ -638,8 +638,9 @@ namespace Base
 				return hit.point;
 			}
 
-			// Fall back plan, if we cant raycast just fallback
-			var distance = -ray.origin.y / ray.direction.y;
+			// Fall back plan, if we cant raycast just fallback: the ground plane, or the raycast's
+			// 1000 units for a ray that never comes down to it
+			var distance = ray.direction.y < 0 ? -ray.origin.y / ray.direction.y : 1000f;
 			return ray.origin + ray.direction.normalized * distance;
 		}
 	}
