@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.InputSystem;
 
@@ -83,6 +84,7 @@ namespace Base
         protected virtual void OnDestroy()
         {
             OnLog -= AddLine;
+            Application.logMessageReceived -= OnUnityLog;
             cheats = null;
             Events.Scene.OnLoadFinish -= OnSceneLoaded;
         }
@@ -117,16 +119,16 @@ namespace Base
 
         protected virtual void ProcessSelection(RaycastHit[] hits, int hitsCount)
         {
-            // Only the first hit is used, and RaycastNonAlloc does not order hits, so with several
-            // colliders along the ray the choice is not guaranteed to be the nearest. Clicking the
+            // RaycastNonAlloc does not order hits, so the nearest of them is taken. Clicking the
             // selected object again deselects it.
-            if (hits[0].transform.gameObject == selected)
+            RaycastHit nearest = hits.Take(hitsCount).OrderBy(h => h.distance).First();
+            if (nearest.transform.gameObject == selected)
             {
                 Select(null);
             }
             else
             {
-                Select(hits[0].transform.gameObject);
+                Select(nearest.transform.gameObject);
             }
         }
 

@@ -492,9 +492,9 @@ namespace Base
 
             // "MacroNames" holds all macro names joined by '_'.
             string names = PlayerPrefs.GetString("MacroNames");
-            // Substring test, so a new name contained in an existing one (e.g. "a" when "ab"
-            // exists) is never registered in the list.
-            if (!names.Contains(name))
+            // Compares whole names, so a new name contained in an existing one (e.g. "a" when "ab"
+            // exists) is still registered in the list.
+            if (!names.Split('_').Contains(name))
             {
                 PlayerPrefs.SetString("MacroNames", string.IsNullOrEmpty(names) ? name : (names + "_" + name));
             }
@@ -522,9 +522,9 @@ namespace Base
                 }
                 else
                 {
-                    // Removes every occurrence of "_"+name as plain text, so it can also cut the
-                    // prefix of a longer name such as "_ab" when deleting "a".
-                    PlayerPrefs.SetString("MacroNames", names.Replace("_" + name, ""));
+                    // Removes the whole name only, so a longer name such as "ab" stays when
+                    // deleting "a".
+                    PlayerPrefs.SetString("MacroNames", string.Join("_", names.Split('_').Where(n => n != name)));
                 }
             }
         }
@@ -629,9 +629,15 @@ namespace Base
         {
             _console = console; 
             _commands = new List<CommandInstance>(100);
-            // Subclass commands are found as well, because GetType() returns the runtime type.
-            MethodInfo[] m = GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic); //all non-public instance methods
-            for (int i = 0; i < m.Length; i++)
+            // Subclass commands are found as well, because GetType() returns the runtime type. Each
+            // class up the hierarchy is asked for its own methods, as a base class's private ones
+            // are not returned for a subclass.
+            List<MethodInfo> m = new List<MethodInfo>();
+            for (Type t = GetType(); t != null; t = t.BaseType)
+            {
+                m.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)); //all non-public instance methods
+            }
+            for (int i = 0; i < m.Count; i++)
             {
                 DebugCommandAttribute a = m[i].GetCustomAttribute<DebugCommandAttribute>();
                 if (a == null)

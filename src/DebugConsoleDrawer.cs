@@ -40,7 +40,7 @@ namespace Base
 			// Draw rather than here.
 			_dirty = true;
 			currentInput = "";
-			consoleFont = (Font)Resources.Load("Fonts\\RobotoMono\\RobotoMono-VariableFont_wght");
+			consoleFont = (Font)Resources.Load("Fonts/RobotoMono/RobotoMono-VariableFont_wght");
 		}
 
 		private void Initialize()
@@ -240,6 +240,7 @@ namespace Base
 			_commandHistoryID = -1;
 			_commandHistory.Insert(0, currentInput);
 			currentInput = "";
+			_lastAutoFill = "";
 		}
 
 		private void OnPreviousCommand()
@@ -252,6 +253,7 @@ namespace Base
 
 			if (_commandHistoryID > -1)
 				currentInput = _commandHistory[_commandHistoryID];
+			_lastAutoFill = "";
 			_repositionCursor = true;
 		}
 
@@ -268,6 +270,7 @@ namespace Base
 			{
 				currentInput = _commandHistory[_commandHistoryID];
 			}
+			_lastAutoFill = "";
 			_repositionCursor = true;
 		}
 		private void ResetCursorPosition()
@@ -293,8 +296,12 @@ namespace Base
 			if (_autoFillBuffor.Count > 0)
 				_autoFillBuffor.Clear();
 
-			if (string.IsNullOrEmpty(currentInput))
+			// No first word, no suggestion: the old one would replace the input on Space.
+			if (string.IsNullOrEmpty(currentInput) || currentInput.StartsWith(" "))
+			{
+				_lastAutoFill = "";
 				return;
+			}
 
 			// Suggestions only cover the command name, so input with a space gets none.
 			if (currentInput.Contains(" "))

@@ -139,11 +139,17 @@ namespace Base.Tests
             Keys("upArrow", "upArrow", "downArrow", "enter");
             Assert.Equal(5f, Time.timeScale);
 
-            // Space takes the suggestion "search"; Tab moves to the next one, "searchstartswith".
+            // Space takes the suggestion "search"; Tab moves to the next one, "searchstartswith"
+            // (here on a recalled "Sear" less its last letter).
             Assert.Contains("ToggleUnityLoggingOn (Turns Unity logging on)", Run("Sear  logging"));
             Run("Sear");
-            Keys("tab");
+            Keys("upArrow", "backspace", "tab");
             Assert.StartsWith(">> searchstartswith logging", Run("  logging"));
+
+            // The suggestion "help" goes with its line: Space after a recalled line keeps the line.
+            Run("Search", "Help");
+            Keys("upArrow", "upArrow");
+            Assert.StartsWith("ToggleUnityLoggingOn (Turns Unity logging on)", Run(" logging"));
 
             Run("Help");
             Assert.StartsWith("Use command [Search XXX]", Host.ScreenText());
@@ -151,6 +157,20 @@ namespace Base.Tests
             Assert.DoesNotContain("Use command [Search XXX]", Host.ScreenText());
             Keys("pageDown");
             Assert.StartsWith("Use command [Search XXX]", Host.ScreenText());
+        }
+
+        class ExtraCommands : DebugConsoleCommands
+        {
+            public ExtraCommands(DebugConsole console) : base(console) { }
+        }
+
+        [Fact]
+        public void ASubclassCommandSetKeepsTheBuiltInCommands()
+        {
+            Open();
+            Assert.True(new ExtraCommands(Console).InvokeCommand(new[] { "TimeShowScale" }));
+            Game.Frames(1);
+            Assert.StartsWith("Current timescale is 1", Host.ScreenText());
         }
 
         [Fact]
