@@ -117,7 +117,7 @@ namespace Base
             // The part is sampled at least every 0.5 units, or at a tenth of its length, whichever
             // is larger; for a part 20 long that means a step of 2.
             float step = Mathf.Max(0.5f, parts[index].length / 10f);
-            float i2 = step;
+            float i2 = 0;
             Vector3 pointStart = transform.position + (Vector3)parts[index].GetPoint(0);
             Vector3 point = pointStart;
             float sqrDistance = (pointStart - reference).sqrMagnitude;
@@ -131,8 +131,8 @@ namespace Base
             // the answer can be refined between them.
             while (i2 <= parts[index].length)
             {
-                // The index is incremented before sampling, so the first sample taken is at twice
-                // the step.
+                // The index is incremented before sampling, so the first sample taken is at one
+                // step.
                 var nextPoint = transform.position + (Vector3)parts[index].GetPoint(i2 += step);
 
                 float distSqr = (nextPoint - reference).sqrMagnitude;

@@ -240,7 +240,8 @@ public class MarchingSquares : ITriangulation
     /// <summary>
     /// An edge whose start has no incoming edge is kept as it is. Otherwise there is one output per
     /// incoming edge. When the incoming edge points the same way (dot ≈ 1), the output runs from
-    /// that edge's start, which merges the collinear pair.
+    /// that edge's start, which merges the collinear pair. count holds the edges kept as they are,
+    /// so the passes repeat until one merges nothing.
     /// </summary>
     List<Edge> CreateContour(IEnumerable<Edge> edges)
     {
@@ -262,7 +263,7 @@ public class MarchingSquares : ITriangulation
             foreach (var t in edgesToValues)
             {
                 var other = t.v0;
-                var otherDir = (other - v0).normalized;
+                var otherDir = (v0 - other).normalized;
                 var dot = Vector3.Dot(edgeDir, otherDir);
                 
                 if (Approx(dot, 1.0f))
@@ -272,8 +273,8 @@ public class MarchingSquares : ITriangulation
                 else
                 {
                     final.Add(new Edge(v0, v1));
+                    count++;
                 }
-                count++;
             }
         }
 

@@ -32,18 +32,18 @@ namespace Base
                 for (int j = 0; j < map.Length; j++)
                 {
                     if ((map[j] & i) > 0)
-                        result[i].Add(array[j]);
+                        result[^1].Add(array[j]);
                 }
 
                 bool isDeletable = true;
                 for (int j = 0; j < permCount.Length; j++)
                 {
-                    if (result[i].Count == permCount[j])
+                    if (result[^1].Count == permCount[j])
                         isDeletable = false;
                 }
 
                 if (isDeletable)
-                    delete.Add(i);
+                    delete.Add(result.Count - 1);
             }
 
             // Removes from the back so earlier indices in delete stay valid while the list
@@ -208,6 +208,10 @@ namespace Base
         public static string NumberToText(float number)
         {
             string decimalSeperator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            // A negative number is written as its size after a minus sign; one that truncates to
+            // zero is written as "0".
+            if (number <= -0.01f)
+                return "-" + NumberToText(-number);
 
             // Truncates to two decimals without rounding: 2.057 gives "2.05". The decimal keeps
             // the float's shown digits, so 2.05 is not read as 2.0499.

@@ -30,7 +30,8 @@ namespace Base
             float ABAPproduct = Vector3.Dot(AP, AB);
             float lengthABSqr = Vector3.Dot(AB, AB);
             float distance = ABAPproduct / lengthABSqr;
-            if (distance < 0)
+            // A point at the origin gives 0 / 0, which is NaN.
+            if (distance < 0 || float.IsNaN(distance))
             {
                 distance = 0;
             }

@@ -14,8 +14,8 @@ namespace Base
     {
         readonly Vector3[] verts;
         /// <summary>
-        /// Keyed by position, so vertices at identical positions share one entry; the GroupBy key
-        /// is the index, so two indices at one position would collide in ToDictionary.
+        /// Keyed by position, so vertices at identical positions share one entry holding the
+        /// triangles of all of them.
         /// </summary>
         readonly Dictionary<Vector3, List<Triangle>> lookup;
 
@@ -33,13 +33,13 @@ namespace Base
                 this.verts[i] = verts[i];
 
             lookup = triangles.Select((vertIDX, idx) => (vertIDX, idx / 3))
-                              .GroupBy(t => t.Item1, t => t.Item2, (vertIDX, triangleIndices) => (verts[vertIDX], triangleIndices.Select(tID => new Triangle(tID, triangles)).ToList()))
+                              .GroupBy(t => verts[t.Item1], t => t.Item2, (vertPos, triangleIndices) => (vertPos, triangleIndices.Select(tID => new Triangle(tID, triangles)).ToList()))
                               .ToDictionary(t => t.Item1, t => t.Item2);
 
 
             query = new KDQuery();
-            // The tree is built from the caller's array, not the copy in this.verts.
-            tree = new KDTree(verts);
+            // The tree is built from the copy in this.verts, which UpdatePositions keeps current.
+            tree = new KDTree(this.verts);
 
             queryBuffer = new List<int>(64);
         }
@@ -47,7 +47,8 @@ namespace Base
 
         /// <summary>
         /// newPositions must be no longer than verts and hold unique positions, since entries are
-        /// re-keyed by old position.
+        /// re-keyed by old position; the entry of vertices that share a position moves with the
+        /// first of them that moves.
         /// </summary>
         public void UpdatePositions(Vector3[] newPositions)
         {
@@ -62,13 +63,11 @@ namespace Base
                 changed = true;
                 verts[i] = newPos;
 
-                var triangles = lookup[oldPos];
-                lookup.Remove(oldPos);
-                lookup[newPos] = triangles;
+                if (lookup.Remove(oldPos, out var triangles))
+                    lookup[newPos] = triangles;
             }
 
-            // The tree is rebuilt from the array it was built with, so this only sees new
-            // positions if that array was changed too.
+            // The tree is rebuilt from verts, which holds the new positions.
             if (changed) tree.Rebuild();
         }
 
@@ -90,7 +89,13 @@ namespace Base
 
             Vector3 foundPos = verts[foundPosIDX];
 
-            foreach (var f in lookup[foundPos])
+            if (!lookup.TryGetValue(foundPos, out var found))
+            {
+                nodeID = -1;
+                return point;
+            }
+
+            foreach (var f in found)
             {
                 f.GetVerts(verts, out Vector3 ff0, out Vector3 ff1, out Vector3 ff2);
                 if (NavUtils.PointInsideTriangle(point, ff0, ff1, ff2))
@@ -104,7 +109,7 @@ namespace Base
             float closestDistance = float.MaxValue;
             nodeID = -1;
 
-            foreach (var f in lookup[foundPos])
+            foreach (var f in found)
             {
                 f.GetVerts(verts, out Vector3 ff0, out Vector3 ff1, out Vector3 ff2);
 
@@ -170,7 +175,8 @@ namespace Base
                     int qIDX = queryBuffer[i0];
                     Vector3 vert = verts[qIDX];
 
-                    List<Triangle> triangles = lookup[vert];
+                    if (!lookup.TryGetValue(vert, out List<Triangle> triangles))
+                        continue;
                     for (int i = 0; i < triangles.Count; i++)
                     {
                         Triangle r = triangles[i];

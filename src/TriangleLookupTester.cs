@@ -159,9 +159,8 @@ namespace Base
 
         private void OnDrawGizmos()
         {
-            // Guarded against the index count, not the triangle count, so a high triangleID can
-            // still run past the array in GetVerts.
-            if (meshTriangles != null && triangleID < meshTriangles.Length - 1)
+            // Guarded against the triangle count, since triangleID is only clamped by OnValidate.
+            if (meshTriangles != null && triangleID < meshTriangles.Length / 3)
             {
                 GetVerts(triangleID, out var p0, out var p1, out var p2, true);
 

@@ -159,8 +159,8 @@ public class VirtualTransform
     }
 
     /// <summary>
-    /// Orbits the world position about point. The rotation then turns by the same angle, with rot
-    /// multiplied on the right.
+    /// Orbits the world position about point. The rotation then turns by the same angle about the
+    /// same world axis, with rot multiplied on the left.
     /// </summary>
     public void RotateAround(Vector3 point, Vector3 axis, float angle)
     {
@@ -169,7 +169,7 @@ public class VirtualTransform
         var dir = pos - point;
         dir = rot * dir;
         position = point + dir;
-        rotation *= rot;
+        rotation = rot * rotation;
     }
     public void DrawGizmos()
     {

@@ -43,8 +43,8 @@ namespace FieldHospital{
             Gizmos.matrix = gizmoMatrix;
             // Both the up direction and the origin are carried into the target's local space.
             var upNormal = w2l * (Vector4)Vector3.up;
-            // With w at zero the translation is dropped, so this floor point is always the origin.
-            var floor = w2l * (Vector4)Vector3.zero;
+            // As a point, so the translation carries the world origin into local space.
+            var floor = w2l.MultiplyPoint3x4(Vector3.zero);
             Plane plane = new Plane(upNormal,floor);
 
             //flatten

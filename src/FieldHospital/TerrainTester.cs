@@ -20,9 +20,8 @@ namespace FieldHospital{
             int index = 8;
             CreateQuad(t.terrainData.heightmapTexture,index);
             for (var i = 0; i < t.terrainData.alphamapTextures.Length; i++){
-                // Alphamaps sit 8, 16, 24 units up; the first one shares height 8 with the
-                // heightmap.
-                CreateQuad(t.terrainData.alphamapTextures[i],index*(i+1));
+                // Alphamaps sit 16, 24, 32 units up, above the heightmap at 8.
+                CreateQuad(t.terrainData.alphamapTextures[i],index*(i+2));
             }
         }
 

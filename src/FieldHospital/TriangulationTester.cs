@@ -58,10 +58,20 @@ namespace FieldHospital{
             }
         }
 
+        private bool rebuild;
+
         private void OnValidate(){
-            // The grid is rebuilt only when the sphere count no longer matches size squared.
+            // The grid is rebuilt only when the sphere count no longer matches size squared; the
+            // engine forbids making objects here, so the rebuild waits for the next Update.
             if (transform.childCount == 0 || transform.GetChild(0).childCount!=size*size)
-                Init();
+                rebuild = true;
+        }
+
+        private void Update(){
+            if (!rebuild)
+                return;
+            rebuild = false;
+            Init();
         }
 
         /// <summary>

@@ -288,6 +288,9 @@ namespace Base.Tests
             Assert.True(TextUtility.IsInFormat("Day 3 of 10", "Day {0} of {1}"));
             Assert.Equal(12345, MathUtility.ConvertFromDigit64(MathUtility.ConvertToDigit64(12345)));
             Assert.Equal(3, MathUtility.CountDigits(-123));
+            // The pairs of three follow the caller's list already in the result.
+            var pairs = new List<int> { 1, 2, 3 }.Permutate(new List<List<int>> { new List<int> { 9 } }, new[] { 2 });
+            Assert.Equal(new[] { "9", "1,2", "1,3", "2,3" }, pairs.Select(p => string.Join(",", p)));
         }
 
         [Fact]

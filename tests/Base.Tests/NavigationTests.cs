@@ -163,6 +163,11 @@ namespace Base.Tests
                 var centre = (verts[tris[t * 3]] + verts[tris[t * 3 + 1]] + verts[tris[t * 3 + 2]]) / 3f;
                 Assert.Equal(Mathf.RoundToInt(centre.x) >= 3 ? 1f : 0f, weights[t]);
             }
+
+            // Optimised, the two collinear edges of the outline at x = 2.5 merge into one.
+            var optimised = new MarchingSquares { optimise = true };
+            optimised.Triangulate(new Mesh(), points, new[] { 1f }, out _);
+            Assert.Contains(new MarchingSquares.Edge(V(2.5f, 2f), V(2.5f, 0f)), optimised.allEdges);
         }
 
         [Fact]
@@ -232,6 +237,14 @@ namespace Base.Tests
             Game.Frames(2);
             Assert.Equal(11, Get(tester, "sampledTriangle"));
             Assert.Equal(3f, Get(tester, "selectedWeight"));
+
+            // Two vertices at one position, as at a seam.
+            Assert.Equal(1, new TriangleLookup(new[] { V(0f, 0f), V(0f, 2f), V(2f, 0f), V(2f, 0f), V(0f, 2f), V(2f, 2f) }, new[] { 0, 1, 2, 3, 4, 5 }).GetTriangleID(V(1.5f, 1.5f)));
+            // The second triangle moved: a point in it is found there.
+            var lookup = new TriangleLookup(new[] { V(0f, 0f), V(0f, 2f), V(2f, 0f), V(10f, 0f), V(10f, 2f), V(12f, 0f) }, new[] { 0, 1, 2, 3, 4, 5 });
+            lookup.UpdatePositions(new[] { V(0f, 0f), V(0f, 2f), V(2f, 0f), V(0f, 10f), V(0f, 12f), V(2f, 10f) });
+            Assert.Equal(V(0.5f, 10.5f), lookup.SamplePosition(V(0.5f, 10.5f), out var id));
+            Assert.Equal(1, id);
         }
 
         [Fact]
@@ -298,6 +311,16 @@ namespace Base.Tests
         }
 
         [Fact]
+        public void VirtualTransformRotatesAroundAWorldAxis()
+        {
+            var t = new VirtualTransform(V(1f, 0f), Quaternion.Euler(90f, 0f, 0f), Vector3.one, null);
+            t.RotateAround(Vector3.zero, Vector3.up, 90f);
+            AssertNear(V(0f, -1f), t.position);
+            AssertNear(Vector3.down, t.forward);
+            AssertNear(Vector3.right, t.up);
+        }
+
+        [Fact]
         public void EditorToolsRunFromTheirMenus()
         {
             Start();
@@ -313,6 +336,12 @@ namespace Base.Tests
             Call(triangulation, "Triangulate");
             Assert.True(filter.sharedMesh.triangles.Length > 6);
             Assert.Equal(new[] { 0f, 1f }, ((float[])Get(triangulation, "nodeWeights")).Distinct().OrderBy(w => w));
+            // A new size from the inspector: the grid is rebuilt on the next frame, not inside OnValidate.
+            Set(triangulation, "size", 4);
+            Call(triangulation, "OnValidate");
+            Assert.Equal(9, go.transform.GetChild(0).childCount);
+            Game.Frames(1);
+            Assert.Equal(16, go.transform.GetChild(0).childCount);
 
             // TerrainTester: the heightmap and each splat map laid on quads over the terrain.
             var terrain = new GameObject("Terrain").AddComponent<Terrain>();
@@ -321,7 +350,7 @@ namespace Base.Tests
             Set(terrainTester, "t", terrain);
             Call(terrainTester, "Load");
             var quads = ((Transform)Get(terrainTester, "container")).Cast<Transform>().ToList();
-            Assert.Equal(new[] { 8f, 8f, 16f }, quads.Select(q => q.position.y));
+            Assert.Equal(new[] { 8f, 16f, 24f }, quads.Select(q => q.position.y));
 
             // TRSTester reads its target's mesh and draws it flattened.
             var trs = new GameObject("TRSTester").AddComponent<FieldHospital.TRSTester>();
