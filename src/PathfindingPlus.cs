@@ -218,16 +218,16 @@ namespace Base
 			var m1 = (to - p1).sqrMagnitude;
 			var m2 = (to - p2).sqrMagnitude;
 
-			GetMax(m0, m1, p0, p1, out var mm0, out var mp0);
-			GetMax(m1, m2, p1, p2, out var mm1, out var mp1);
-			GetMax(mm0, mm1, mp0, mp1, out mm0, out mp0);
+			GetMin(m0, m1, p0, p1, out var mm0, out var mp0);
+			GetMin(m1, m2, p1, p2, out var mm1, out var mp1);
+			GetMin(mm0, mm1, mp0, mp1, out mm0, out mp0);
 			
 			return mp0;
 		}
 
-		void GetMax<T>(float a, float b, T aa, T bb, out float m, out T mm)
+		void GetMin<T>(float a, float b, T aa, T bb, out float m, out T mm)
 		{
-			if (a > b)
+			if (a < b)
 			{
 				m = a;
 				mm = aa;

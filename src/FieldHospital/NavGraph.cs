@@ -63,10 +63,11 @@ namespace FieldHospital
             neighbours = new NavNeighbours[triangles.Capacity];
 
             // Starts as a zero-size box at the first vertex, so the mesh needs at least one
-            // vertex.
-            bounds = new Bounds(vertices[0], vertices[0]);
+            // vertex, and takes in every vertex before any area is sampled within it.
+            bounds = new Bounds(vertices[0], Vector3.zero);
+            foreach (var vertex in vertices) bounds.Encapsulate(vertex);
             
-            for (var i = 0; i < triangles.Count; i++)
+            for (var i = 0; i < indices.Length; i += 3)
             {
                 var i0 = indices[i];
                 var i1 = indices[i + 1];
@@ -78,10 +79,6 @@ namespace FieldHospital
                 
                 var t = new NavTriangle(i0, i1, i2, x);
                 triangles.Add(t);
-
-                bounds.Expand(vertices[i0]);
-                bounds.Expand(vertices[i1]);
-                bounds.Expand(vertices[i2]);
             }
 
             var edges = new Dictionary<int, Dictionary<int, NavEdge>>();
@@ -105,6 +102,8 @@ namespace FieldHospital
                 // IndexOf does a linear scan and matches by the sorted indices.
                 var i0 = triangles.IndexOf(edge.t0);
                 var i1 = triangles.IndexOf(edge.t1);
+                // An edge on the mesh's border has only its first triangle.
+                if (i1 < 0) continue;
 
                 if (neighbours[i0].t == null) neighbours[i0] = NavNeighbours.Prepare();
                 if (neighbours[i1].t == null) neighbours[i1] = NavNeighbours.Prepare();
@@ -128,10 +127,10 @@ namespace FieldHospital
             var ax = Mathf.InverseLerp(axMin, axMax, position.x);
             var az = Mathf.InverseLerp(azMin, azMax, position.z);
             
-            // InverseLerp clamps to 0..1, so x runs from 0 to width inclusive. With ax = 0.5 and
-            // width 256, x = 128.
-            var x = Mathf.RoundToInt(ax * areas.width);
-            var y = Mathf.RoundToInt(az * areas.height);
+            // InverseLerp clamps to 0..1, so x runs from 0 to the last column, width - 1, and the
+            // far edge does not wrap to the first. With ax = 0.5 and width 256, x = 128.
+            var x = Mathf.RoundToInt(ax * (areas.width - 1));
+            var y = Mathf.RoundToInt(az * (areas.height - 1));
             
             var c = areas.GetPixel(x, y);
             return ColorToArea(c);
@@ -144,10 +143,12 @@ namespace FieldHospital
         private int ColorToArea(Color c) => Mathf.FloorToInt(Mathf.Clamp01(((Vector4)c).magnitude));
 
         /// <summary>
-        /// Keys are taken in the order given, so (a, b) and (b, a) are separate entries.
+        /// Keys are taken lower index first, so (a, b) and (b, a) are the same entry.
         /// </summary>
         private static void AssignEdgeSides(NavTriangle triangle, int i0, int i1, IDictionary<int, Dictionary<int, NavEdge>> edges)
         {
+            if (i0 > i1) (i0, i1) = (i1, i0);
+
             if (!edges.TryGetValue(i0, out var obj))
             {
                 obj = new Dictionary<int, NavEdge>();

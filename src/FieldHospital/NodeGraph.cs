@@ -20,15 +20,27 @@ namespace FieldHospital{
             vertices = navMesh.vertices;
             triangles = navMesh.triangles;
             nodes = new Node[vertices.Length];
+            var links = new List<Node>[vertices.Length];
             for (int i = 0; i < vertices.Length; i++){
                 // The vertex index is passed as both node index and triangle index.
                 nodes[i] = new Node(i,vertices[i],i);
+                links[i] = new List<Node>();
+            }
+            // A node's neighbours are the vertices it shares a triangle edge with.
+            for (int i = 0; i < triangles.Length; i++){
+                Node a = nodes[triangles[i]];
+                Node b = nodes[triangles[i % 3 == 2 ? i - 2 : i + 1]];
+                if(!links[a.index].Contains(b)) links[a.index].Add(b);
+                if(!links[b.index].Contains(a)) links[b.index].Add(a);
+            }
+            for (int i = 0; i < vertices.Length; i++){
+                nodes[i].neighbours = links[i].ToArray();
             }
         }
 
         public Node[] Nodes => nodes;
         /// <summary>
-        /// Clears per-search state, including each node's neighbour array, before a new search.
+        /// Clears per-search state before a new search; each node keeps its neighbour array.
         /// </summary>
         public void ResetNodes(){
             for (int i = 0; i < nodes.Length; i++){
@@ -37,7 +49,6 @@ namespace FieldHospital{
                 nodes[i].closed = false;
                 nodes[i].hCost = 0;
                 nodes[i].gCost = 0;
-                nodes[i].neighbours = null;
             }
         }
 
@@ -63,7 +74,7 @@ namespace FieldHospital{
         public int Heuristic(Vector3 a, Vector3 b){
             int x = Mathf.RoundToInt(Mathf.Abs(a.x-b.x)*Precision);
             int z = Mathf.RoundToInt(Mathf.Abs(a.z-b.z)*Precision);
-            return Mathf.RoundToInt(10*Mathf.Sqrt(x*x+z*z));
+            return Mathf.RoundToInt(10*Mathf.Sqrt((float)x*x+(float)z*z));
         } 
 
         public void CalculatePath(Vector3 a, Vector3 b){
@@ -79,10 +90,12 @@ namespace FieldHospital{
             start.gCost = nodeGraph.NodeDistance(a,start.vector);
             start.opened = true;
             
-            // The loop has no goal test and runs until the queue is empty.
+            // The loop stops when the goal is taken from the queue; the path runs back from it
+            // through the parents.
             while(priorityQueue.Count > 0){
                 var n = priorityQueue.Dequeue();
                 n.closed = true;
+                if(n == end) break;
                 foreach (Node neighbor in n.neighbours){
                     int cost = n.gCost + nodeGraph.NodeDistance(n.vector,neighbor.vector);
                     // A node that is already open is only re-parented when this route is cheaper.

@@ -345,5 +345,31 @@ namespace Base.Tests
             graph.CalculatePath(V(0f, 0f), V(1f, 1f), path);
             Assert.Empty(path);
         }
+
+        [Fact]
+        public void NavGraphAndNodeGraphLinkTheTrianglesAndVerticesOfAMesh()
+        {
+            // A 2 m square from (1, 1), cut along its diagonal 0-2 into triangles (0, 1, 2) and (0, 2, 3), the diagonal
+            // running opposite ways in the two; of five area columns over it, only the second is area 1 (opaque black).
+            var mesh = new Mesh { vertices = new[] { V(1f, 1f), V(1f, 3f), V(3f, 3f), V(3f, 1f) }, triangles = new[] { 0, 1, 2, 0, 2, 3 } };
+            var areas = new Texture2D(5, 1);
+            areas.SetPixels32(Enumerable.Range(0, 5).Select(x => new Color32(0, 0, 0, (byte)(x == 1 ? 255 : 0))).ToArray());
+#pragma warning disable CS0612
+            var graph = FieldHospital.NavGraph.FromMesh(mesh, areas);
+#pragma warning restore CS0612
+            var upper = graph.PositionToTriangle(V(1.5f, 2.5f));
+            var lower = graph.PositionToTriangle(V(2.5f, 1.5f));
+            Assert.Equal((0, 1, 2, 1), (upper.i0, upper.i1, upper.i2, upper.area));
+            Assert.Equal((0, 2, 3, 0), (lower.i0, lower.i1, lower.i2, lower.area));
+            var neighbours = (FieldHospital.NavNeighbours[])Get(graph, "neighbours");
+            Assert.Equal(new[] { 1 }, neighbours[0].t);
+            Assert.Equal(new[] { 0 }, neighbours[1].t);
+
+            // Each vertex is linked to those it shares a triangle with; far points give a plain heuristic.
+            var nodes = new FieldHospital.NodeGraph(mesh);
+            nodes.CalculatePath(V(1f, 1f), V(3f, 1f));
+            Assert.Equal(new[] { 1, 2, 3 }, nodes.Nodes[0].neighbours.Select(n => n.index));
+            Assert.Equal(500000, nodes.Heuristic(V(0f, 0f), V(500f, 0f)));
+        }
     }
 }

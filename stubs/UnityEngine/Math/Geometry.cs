@@ -17,8 +17,14 @@ namespace UnityEngine
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
 
-        // Grows the size by amount (half on each side); it does not encapsulate a point.
-        public void Expand(Vector3 amount) => extents += amount * 0.5f;
+        // Grows the box just enough to hold the point.
+        public void Encapsulate(Vector3 point)
+        {
+            Vector3 lo = new Vector3(Mathf.Min(min.x, point.x), Mathf.Min(min.y, point.y), Mathf.Min(min.z, point.z));
+            Vector3 hi = new Vector3(Mathf.Max(max.x, point.x), Mathf.Max(max.y, point.y), Mathf.Max(max.z, point.z));
+            center = (lo + hi) * 0.5f;
+            extents = (hi - lo) * 0.5f;
+        }
 
         // Points on the faces count as inside.
         public bool Contains(Vector3 p)
