@@ -16,16 +16,21 @@ namespace Base {
                 go.AddComponent<CacheUpdateService>();
             }
 
-            Instance.container.Add(cache);
+            lock (Instance.container) {
+                Instance.container.Add(cache);
+            }
         }
 
         /// <summary>
         /// Does nothing when no instance exists, so it can run from finalizers after the service is
-        /// gone.
+        /// gone. The container is locked, since a finalizer runs on its own thread while the frame
+        /// loop walks the list.
         /// </summary>
         public static void CancelUpdate(IObjectCache cache) {
             if (Instance) {
-                Instance.container?.Remove(cache);
+                lock (Instance.container) {
+                    Instance.container.Remove(cache);
+                }
             }
         }
 
@@ -40,8 +45,10 @@ namespace Base {
         }
 
         private void Update() {
-            foreach (var iObjectCache in container) {
-                iObjectCache.Update();
+            lock (container) {
+                foreach (var iObjectCache in container) {
+                    iObjectCache.Update();
+                }
             }
         }
     }

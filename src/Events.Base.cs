@@ -180,18 +180,24 @@ namespace Base
 
                 // Subscribers are copied first, so a handler that subscribes or unsubscribes
                 // during dispatch changes the live list, not the one being walked; a handler added
-                // mid-dispatch runs from the next invoke on.
+                // mid-dispatch runs from the next invoke on. Each invoke walks only the part it
+                // appended, so an invoke from inside a handler leaves the outer part as it is.
+                int start = _buffor.Count;
                 _buffor.AddRange(_eventBase);
 
-                for (int i = 0; i < _buffor.Count; ++i)
+                try
                 {
-                    // An exception from a handler leaves the buffer filled, and the next invoke
-                    // appends to those leftovers, so stale handlers would run again.
-                    _buffor[i].Invoke();
+                    for (int i = start; i < _buffor.Count; ++i)
+                    {
+                        _buffor[i].Invoke();
+                    }
                 }
-
-                // Clearing keeps the capacity of 50, so repeated invokes do not allocate.
-                _buffor.Clear();
+                finally
+                {
+                    // Its part is removed even when a handler throws; removing keeps the capacity
+                    // of 50, so repeated invokes do not allocate.
+                    _buffor.RemoveRange(start, _buffor.Count - start);
+                }
             }
 
             /// <summary>
@@ -204,19 +210,23 @@ namespace Base
                     return;
                 }
 
-                // Same snapshot rule as the base list. The shared buffer is not safe for re-entry:
-                // invoking the same event from inside its own handler appends to the buffer being
-                // walked, so outer handlers run twice.
+                // Same snapshot rule as the base list, re-entry and exceptions included.
+                int start = _bufforSelf.Count;
                 _bufforSelf.AddRange(_eventSelf);
 
-                for (int i = 0; i < _bufforSelf.Count; ++i)
+                try
                 {
-                    // Self subscribers receive the event object itself; typed events expose their
-                    // arguments through lastParam fields only while this loop runs.
-                    _bufforSelf[i].Invoke(this);
+                    for (int i = start; i < _bufforSelf.Count; ++i)
+                    {
+                        // Self subscribers receive the event object itself; typed events expose
+                        // their arguments through lastParam fields only while this loop runs.
+                        _bufforSelf[i].Invoke(this);
+                    }
                 }
-
-                _bufforSelf.Clear();
+                finally
+                {
+                    _bufforSelf.RemoveRange(start, _bufforSelf.Count - start);
+                }
             }
         }
 
@@ -305,8 +315,8 @@ namespace Base
             public T lastParam { get; private set; }
 
             /// <summary>
-            /// Cached once because typeof(T).IsValueType never changes for a closed generic type;
-            /// it lets Invoke skip the null check for value types.
+            /// Cached once because it never changes for a closed generic type; it lets Invoke skip
+            /// the null check for value types other than nullable ones.
             /// </summary>
             private bool isStruct;
 
@@ -316,8 +326,9 @@ namespace Base
                 _perInstanceEvents = new Dictionary<T, List<Action<T>>>();
                 _eventsPool = new Stack<List<Action<T>>>();
 
-                // For a value-type T, args can never be null, so per-instance lookup always runs.
-                isStruct = typeof(T).IsValueType;
+                // For a value-type T, args can never be null, so per-instance lookup always runs;
+                // a nullable T can be null, so it is checked like a reference type.
+                isStruct = typeof(T).IsValueType && Nullable.GetUnderlyingType(typeof(T)) == null;
             }
 
 
@@ -428,13 +439,20 @@ namespace Base
                 if (_event.Count > 0)
                 {
                     // Snapshot so handlers may change subscriptions during dispatch; like the base
-                    // buffers, this one is shared and not re-entrant.
+                    // buffers, each invoke walks and removes only its own part.
+                    int start = _buffor.Count;
                     _buffor.AddRange(_event);
-                    for (int i = 0; i < _buffor.Count; ++i)
+                    try
                     {
-                        _buffor[i].Invoke(args);
+                        for (int i = start; i < _buffor.Count; ++i)
+                        {
+                            _buffor[i].Invoke(args);
+                        }
                     }
-                    _buffor.Clear();
+                    finally
+                    {
+                        _buffor.RemoveRange(start, _buffor.Count - start);
+                    }
                 }
 
                 InvokeBase();
@@ -452,12 +470,20 @@ namespace Base
                 List<Action<T>> events;
                 if (_perInstanceEvents.TryGetValue(args, out events))
                 {
-                    // Unlike the other lists this one is walked live: a handler that unsubscribes
-                    // itself shifts later entries and one is skipped, and if the list empties it
-                    // goes back to the pool.
-                    for (int i = 0; i < events.Count; ++i)
+                    // Walked from a snapshot like the other lists, so a handler that unsubscribes
+                    // itself skips no other; if the list empties it goes back to the pool.
+                    int start = _buffor.Count;
+                    _buffor.AddRange(events);
+                    try
                     {
-                        events[i].Invoke(args);
+                        for (int i = start; i < _buffor.Count; ++i)
+                        {
+                            _buffor[i].Invoke(args);
+                        }
+                    }
+                    finally
+                    {
+                        _buffor.RemoveRange(start, _buffor.Count - start);
                     }
                 }
             }
@@ -529,7 +555,7 @@ namespace Base
 
                 // Only the first argument is used as the per-instance key, so only its type
                 // decides whether the null check applies.
-                isStruct = typeof(T1).IsValueType;
+                isStruct = typeof(T1).IsValueType && Nullable.GetUnderlyingType(typeof(T1)) == null;
             }
 
 
@@ -631,12 +657,19 @@ namespace Base
 
                 if (_event.Count > 0)
                 {
+                    int start = _buffor.Count;
                     _buffor.AddRange(_event);
-                    for (int i = 0; i < _buffor.Count; ++i)
+                    try
                     {
-                        _buffor[i].Invoke(args1, args2);
+                        for (int i = start; i < _buffor.Count; ++i)
+                        {
+                            _buffor[i].Invoke(args1, args2);
+                        }
                     }
-                    _buffor.Clear();
+                    finally
+                    {
+                        _buffor.RemoveRange(start, _buffor.Count - start);
+                    }
                 }
 
                 InvokeBase();
@@ -651,9 +684,18 @@ namespace Base
                 List<Action<T1, T2>> events;
                 if (_perInstanceEvents.TryGetValue(args1, out events))
                 {
-                    for (int i = 0; i < events.Count; ++i)
+                    int start = _buffor.Count;
+                    _buffor.AddRange(events);
+                    try
                     {
-                        events[i].Invoke(args1, args2);
+                        for (int i = start; i < _buffor.Count; ++i)
+                        {
+                            _buffor[i].Invoke(args1, args2);
+                        }
+                    }
+                    finally
+                    {
+                        _buffor.RemoveRange(start, _buffor.Count - start);
                     }
                 }
             }
@@ -729,7 +771,7 @@ namespace Base
                 _eventsPool = new Stack<List<Action<T1, T2, T3>>>();
 
                 // The first argument is the instance key, as in the two-parameter event.
-                isStruct = typeof(T1).IsValueType;
+                isStruct = typeof(T1).IsValueType && Nullable.GetUnderlyingType(typeof(T1)) == null;
             }
 
 
@@ -832,12 +874,19 @@ namespace Base
 
                 if (_event.Count > 0)
                 {
+                    int start = _buffor.Count;
                     _buffor.AddRange(_event);
-                    for (int i = 0; i < _buffor.Count; ++i)
+                    try
                     {
-                        _buffor[i].Invoke(args1, args2, args3);
+                        for (int i = start; i < _buffor.Count; ++i)
+                        {
+                            _buffor[i].Invoke(args1, args2, args3);
+                        }
                     }
-                    _buffor.Clear();
+                    finally
+                    {
+                        _buffor.RemoveRange(start, _buffor.Count - start);
+                    }
                 }
 
                 InvokeBase();
@@ -853,9 +902,18 @@ namespace Base
                 List<Action<T1, T2, T3>> events;
                 if (_perInstanceEvents.TryGetValue(args1, out events))
                 {
-                    for (int i = 0; i < events.Count; ++i)
+                    int start = _buffor.Count;
+                    _buffor.AddRange(events);
+                    try
                     {
-                        events[i].Invoke(args1, args2, args3);
+                        for (int i = start; i < _buffor.Count; ++i)
+                        {
+                            _buffor[i].Invoke(args1, args2, args3);
+                        }
+                    }
+                    finally
+                    {
+                        _buffor.RemoveRange(start, _buffor.Count - start);
                     }
                 }
             }
@@ -939,7 +997,7 @@ namespace Base
                 _eventsPool = new Stack<List<Action<T1, T2, T3, T4>>>();
 
                 // The first argument is the instance key, as in the other typed events.
-                isStruct = typeof(T1).IsValueType;
+                isStruct = typeof(T1).IsValueType && Nullable.GetUnderlyingType(typeof(T1)) == null;
             }
 
 
@@ -1043,12 +1101,19 @@ namespace Base
 
                 if (_event.Count > 0)
                 {
+                    int start = _buffor.Count;
                     _buffor.AddRange(_event);
-                    for (int i = 0; i < _buffor.Count; ++i)
+                    try
                     {
-                        _buffor[i].Invoke(args1, args2, args3, args4);
+                        for (int i = start; i < _buffor.Count; ++i)
+                        {
+                            _buffor[i].Invoke(args1, args2, args3, args4);
+                        }
                     }
-                    _buffor.Clear();
+                    finally
+                    {
+                        _buffor.RemoveRange(start, _buffor.Count - start);
+                    }
                 }
 
                 InvokeBase();
@@ -1063,9 +1128,18 @@ namespace Base
                 List<Action<T1, T2, T3, T4>> events;
                 if (_perInstanceEvents.TryGetValue(args1, out events))
                 {
-                    for (int i = 0; i < events.Count; ++i)
+                    int start = _buffor.Count;
+                    _buffor.AddRange(events);
+                    try
                     {
-                        events[i].Invoke(args1, args2, args3, args4);
+                        for (int i = start; i < _buffor.Count; ++i)
+                        {
+                            _buffor[i].Invoke(args1, args2, args3, args4);
+                        }
+                    }
+                    finally
+                    {
+                        _buffor.RemoveRange(start, _buffor.Count - start);
                     }
                 }
             }

@@ -126,9 +126,13 @@ namespace Base {
         }
 
         public void Remove(TComponent item) {
+            // An item not in the cache leaves it as it is.
+            if (!items.Contains(item)) {
+                return;
+            }
+
             var iter = items.Count;
             // Swap-remove: the last item moves into the removed slot, so order is not preserved.
-            // IndexOf returns -1 for an item not in the list.
             if (iter > 1) {
                 var itemIdx = items.IndexOf(item);
                 items[itemIdx] = items[iter-1];
@@ -152,8 +156,8 @@ namespace Base {
         }
 
         /// <summary>
-        /// Object casts to TComponent, Component or GameObject; anything else is skipped silently.
-        /// A missing component adds null.
+        /// Object casts to TComponent, Component or GameObject; anything else is skipped silently,
+        /// as is an object without the component.
         /// </summary>
         public void Load(IEnumerable<Object> items) {
             foreach (var item in items) {
@@ -168,12 +172,16 @@ namespace Base {
                     break;
                 case Component comp: {
                     var cachedComponent = comp.GetComponent<TComponent>();
-                    items.Add(cachedComponent);
+                    if (cachedComponent) {
+                        items.Add(cachedComponent);
+                    }
                     break;
                 }
                 case GameObject go: {
                     var comp = go.GetComponent<TComponent>();
-                    items.Add(comp);
+                    if (comp) {
+                        items.Add(comp);
+                    }
                     break;
                 }
             }

@@ -23,10 +23,12 @@ namespace Base {
 
         /// <summary>
         /// Runs once at startup to load the first scene's config, since sceneLoaded may not fire
-        /// for that scene.
+        /// for that scene. It may also have fired, when the cache was first used while the scene
+        /// loaded, so the caches are dropped first, as on a scene load.
         /// </summary>
         [RuntimeInitializeOnLoadMethod]
         private static void InitialiseOnLoad() {
+            Instance.cacheList.Clear();
             var sceneConfig = GameObject.FindObjectOfType<ObjectCacheConfig>();
             Instance.LoadConfig(sceneConfig);
         }

@@ -91,7 +91,8 @@ namespace Base
 
         /// <summary>
         /// Lookup order: exact type, then any cached type assignable to it, then a live search. The
-        /// live search result, including null, is cached under the type.
+        /// live search result is cached under the type only when found on the root, so the cache
+        /// answers both lookups and a miss searches again.
         /// </summary>
         public Component GetComponent(Type type, bool alsoInChildren = false)
         {
@@ -113,9 +114,9 @@ namespace Base
             {
                 //get component name and see if we have it
                 string mono = type.ToString();
-                // Strips the text up to the first dot of the full type name, for example
-                // "Base.PoolableEffect" becomes "PoolableEffect", for a lookup by name.
-                mono = mono.Substring(mono.IndexOf('.') + 1);
+                // Strips the namespace up to the last dot of the full type name, for example
+                // "UnityEngine.UI.Image" becomes "Image", for a lookup by name.
+                mono = mono.Substring(mono.LastIndexOf('.') + 1);
 
                 if (alsoInChildren)
                 {
@@ -126,9 +127,13 @@ namespace Base
                     component = Parent.GetComponent(mono);
                 }
 
-                // A null result is also cached, so later calls for this type return null without
-                // searching again.
-                _components[type] = component;
+                // A null result or one from a child is not cached: a later children lookup must
+                // still search, a root lookup must not get a child's component, and AddComponent
+                // must still take the type.
+                if (component != null && component.gameObject == Parent)
+                {
+                    _components[type] = component;
+                }
 
                 if (component is IAutoPoolable)
                 {

@@ -35,6 +35,12 @@ namespace Base.Tests
             Assert.True(ObjectCache.QueryName("Emitter1", out StudioEventEmitter reloaded));
             Assert.True(reloaded);
             Assert.NotSame(found, reloaded);
+
+            // A start whose hook finds the cache already loaded (kept here from the run before, as when the
+            // scene's code used it first) loads the config again without a duplicate.
+            Host.Start(GameStart.SceneName, typeof(GameStart).Assembly);
+            Assert.True(ObjectCache.QueryName("Emitter1", out StudioEventEmitter restarted));
+            Assert.NotSame(reloaded, restarted);
         }
 
         [Fact]
@@ -55,7 +61,8 @@ namespace Base.Tests
             Game.Start();
             var points = Enumerable.Range(0, 4).Select(i => new GameObject("P" + i, typeof(BoxCollider)).GetComponent<BoxCollider>()).ToList();
             for (int i = 0; i < points.Count; i++) points[i].transform.position = new Vector3(i * 10f, 0f, 0f);
-            ObjectCache.Register<BoxCollider>(new KDTreeCache<BoxCollider>(points, updateable: true));
+            var cache = new KDTreeCache<BoxCollider>(points, updateable: true);
+            ObjectCache.Register<BoxCollider>(cache);
 
             Assert.True(ObjectCache.QueryName("P2", out BoxCollider found));
             Assert.True(ObjectCache.QueryClosest(new Vector3(12f, 0f, 0f), out found));
@@ -70,6 +77,9 @@ namespace Base.Tests
             ObjectCache.QueryBounds(new Bounds(new Vector3(0f, 0f, 0f), new Vector3(20f, 1f, 1f)), results);
             Assert.Equal(new[] { "P0", "P1" }, Names(results));
 
+            // A game object without the component is not loaded, so the tree builds and each frame refreshes it.
+            cache.LoadSingle(new GameObject("Empty"));
+            cache.Rebuild();
             points[3].transform.position = new Vector3(-5f, 0f, 0f);
             Game.Frames(1);
             Assert.True(ObjectCache.QueryClosest(new Vector3(-4f, 0f, 0f), out found));

@@ -119,6 +119,41 @@ namespace Base.Tests
         }
 
         [Fact]
+        public void EventsRunEachSubscriberOnceWhateverItsHandlersDo()
+        {
+            // An invoke from inside a handler runs every handler, and the outer one goes on to the last.
+            var calls = new List<string>();
+            var plain = new Events.Event();
+            plain.Subscribe(() => { calls.Add("a"); if (calls.Count == 1) plain.Invoke(); });
+            plain.Subscribe(() => calls.Add("b"));
+            plain.Invoke();
+            Assert.Equal(new[] { "a", "a", "b", "b" }, calls);
+
+            // A handler that throws leaves nothing behind for the next invoke.
+            calls.Clear();
+            var typed = new Events.Event<string>();
+            Action<string> fail = s => throw new InvalidOperationException(s);
+            typed.Subscribe(s => calls.Add(s));
+            typed.Subscribe(fail);
+            Assert.Throws<InvalidOperationException>(() => typed.Invoke("x"));
+            typed.Unsubscribe(fail);
+            typed.Invoke("y");
+            Assert.Equal(new[] { "x", "y" }, calls);
+
+            // A per-instance handler that unsubscribes itself skips no other; a null nullable value has none.
+            calls.Clear();
+            var perInstance = new Events.Event<int?>();
+            Action<int?> once = null;
+            once = v => { calls.Add("once"); perInstance.Unsubscribe(1, once); };
+            perInstance.Subscribe(1, once);
+            perInstance.Subscribe(1, v => calls.Add("next"));
+            perInstance.Invoke(1);
+            perInstance.Invoke(null);
+            perInstance.Invoke(1);
+            Assert.Equal(new[] { "once", "next", "next" }, calls);
+        }
+
+        [Fact]
         public void MissingKeysFallBackToWholeEnglishValue()
         {
             Start("pl-PL");

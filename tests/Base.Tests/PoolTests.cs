@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Base.Tests
@@ -68,6 +69,9 @@ namespace Base.Tests
             PoolableObject a = ObjectPool.GetFromPool("Plain"), b = ObjectPool.GetFromPool("Plain"), c = ObjectPool.GetFromPool("Plain");
             Assert.NotSame(a.Parent, c.Parent);
             Assert.Same(a.Parent.GetComponent<BoxCollider>(), a.GetComponent<Collider>());
+            // A miss is not kept, and a type of a two-part namespace is found by its name.
+            Assert.Null(a.GetComponent<Image>());
+            Assert.Same(a.Parent.AddComponent<Image>(), a.GetComponent<Image>());
             ObjectPool.ReturnToPool(a.GetComponent<PoolableGameObject>());
             ObjectPool.ReturnToPool("Plain", b.Parent);
             Assert.False(a.Parent.activeSelf);
@@ -79,7 +83,13 @@ namespace Base.Tests
             PoolableObject t = ObjectPool.GetFromPool("Templated");
             // Added after the wrapper was made: found by a live lookup, which hands it the wrapper.
             Assert.Same(t, t.GetComponent<PoolableGameObject>().Poolable);
-            Assert.Same(t.Parent.GetComponentInChildren<SphereCollider>(), t.GetComponentInChildren<SphereCollider>());
+            // A root lookup gets no child's component, before or after a children lookup, until one is handed in.
+            var sphere = t.Parent.GetComponentInChildren<SphereCollider>();
+            Assert.Null(t.GetComponent<SphereCollider>());
+            Assert.Same(sphere, t.GetComponentInChildren<SphereCollider>());
+            Assert.Null(t.GetComponent<SphereCollider>());
+            t.AddComponent(sphere);
+            Assert.Same(sphere, t.GetComponent<SphereCollider>());
             ObjectPool.ReturnToPool(t);
             ObjectPool.ReturnToPool(t);
             Assert.Equal(1, PoolParent("Templated").childCount);
