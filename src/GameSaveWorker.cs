@@ -43,7 +43,7 @@ namespace Base
             {
                 // The type string is "Full.Name,FirstNamespaceSegment" (see ContainerRawData), so
                 // each container type must live in an assembly named after its first namespace
-                // segment. Each type also needs a parameterless constructor.
+                // segment, or in no namespace. Each type also needs a parameterless constructor.
                 var container = Activator.CreateInstance(Type.GetType(containerData.type)) as IGameSaveContainer;
                 container.SetRawData(containerData.jsonData);
 
@@ -192,8 +192,9 @@ namespace Base
                 jsonData = data;
                 var typeStr = type.ToString();
                 // Takes the text before the first dot as the assembly name. For example,
-                // "Base.Foo" becomes "Base.Foo,Base".
-                var libStr = typeStr.Substring(0, typeStr.IndexOf("."));
+                // "Base.Foo" becomes "Base.Foo,Base". A type in no namespace takes its own
+                // assembly's name.
+                var libStr = typeStr.Contains(".") ? typeStr.Substring(0, typeStr.IndexOf(".")) : type.Assembly.GetName().Name;
                 typeStr = typeStr + "," + libStr;
 
                 this.type = typeStr;

@@ -98,8 +98,8 @@ namespace Base
 
         private IEnumerator SerializationCoroutine( byte[] data )
         {
-            // IsBusy covers the whole coroutine, including the callback, while IsWorking() only
-            // covers the worker itself.
+            // IsBusy covers the whole coroutine up to the callback, while IsWorking() only covers
+            // the worker itself.
             IsBusy = true;
             Serialize( data );
 
@@ -108,12 +108,11 @@ namespace Base
                 yield return null;
             }
 
-            // OnFinishWorking runs before the callback so the worker is released before user code
-            // can start a new job.
+            // OnFinishWorking runs and IsBusy clears before the callback, so the worker is released
+            // and a job the callback starts keeps its own IsBusy.
             OnFinishWorking();
-            onSerializedCallback?.Invoke();
-
             IsBusy = false;
+            onSerializedCallback?.Invoke();
         }
 
         private IEnumerator DeserializationCoroutine()
@@ -127,21 +126,21 @@ namespace Base
             }
 
             OnFinishWorking();
+            var data = _deserializedData;
+            // Cleared before the callbacks, so a later read that fails cannot hand back this
+            // read's bytes, and a job they start keeps its own data and IsBusy.
+            _deserializedData = null;
+            IsBusy = false;
             // Failure also covers a null success callback, so onFailedCallback runs even when data
             // was read.
-            if ( _deserializedData != null && onDeserializedCallback != null )
+            if ( data != null && onDeserializedCallback != null )
             {
-                onDeserializedCallback( Encoding.Default.GetString( _deserializedData ) );
+                onDeserializedCallback( Encoding.Default.GetString( data ) );
             }
             else
             {
                 onFailedCallback?.Invoke();
             }    
-
-            // Cleared so a later read that fails cannot hand back this read's bytes.
-            _deserializedData = null;
-
-            IsBusy = false;
         }
 
         private IEnumerator DeletionCoroutine()

@@ -91,18 +91,18 @@ namespace Base
 
         private void SerializationProcess()
         {
-            // The old file is deleted before writing, so a failed write leaves no save behind.
-            if ( File.Exists( _filePath ) )
-            {
-                File.Delete( _filePath );
-            }
+            // Written to a file beside the old one and moved over it once whole, so a stopped or
+            // failed write leaves the old save in place.
+            string tempPath = _filePath + ".tmp";
 
             try
             {
-                File.WriteAllBytesAsync( _filePath, _serializationData, _stopSource.Token ).Wait();
+                File.WriteAllBytesAsync( tempPath, _serializationData, _stopSource.Token ).Wait();
+                File.Move( tempPath, _filePath, true );
             }
             catch ( AggregateException e ) when ( e.InnerException is OperationCanceledException )
             {
+                File.Delete( tempPath );
             }
         }
 

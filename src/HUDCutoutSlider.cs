@@ -28,6 +28,8 @@ namespace Base {
             _dummyFillRect.anchorMax = Vector2.one;
             _dummyFillRect.offsetMin = Vector2.zero;
             _dummyFillRect.offsetMax = Vector2.zero;
+            // Sized for the starting value, as the listener hears only later changes.
+            OnValueChanged(_slider.value);
         }
 
         private void OnValueChanged(float value) {

@@ -19,9 +19,8 @@ namespace Base {
                 return;
             }
 
-            // Splits the text on the environment's newline; files with other line endings make one
-            // long line.
-            var eventNames = subtitlesFile.text.Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.None);
+            // Splits the text on either line ending, whichever platform saved the file.
+            var eventNames = subtitlesFile.text.Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None);
             Subtitles = new List<Subtitle>();
 
             foreach (var name in eventNames) {

@@ -83,7 +83,10 @@ namespace Base
                             continue;
                         }
 
-                        TMPText.spriteAsset = asset;
+                        if (TMPText)
+                        {
+                            TMPText.spriteAsset = asset;
+                        }
                     }
 
                     // Replace swaps every copy of this tag at once, so repeated tags are handled

@@ -17,7 +17,7 @@ namespace Base
             if(startIndex == -1)
                 startIndex = 0;
             if(endIndex == -1)
-                endIndex = builder.Capacity - 1;
+                endIndex = builder.Length - 1;
 
             bool notNull = false;
             for (int i = startIndex; i <= endIndex; i++)

@@ -200,6 +200,11 @@ namespace Base.Tests
             Assert.Equal(" 2:05", text.text);
             Assert.Equal("marzec", RealTimeUtility.GetElaborateMonth(date));
             Assert.Equal("mar", RealTimeUtility.GetElaborateMonth(date, true));
+
+            // With no end given, the number fills the builder's text, not its spare capacity.
+            var builder = new StringBuilder("00000", 16);
+            TextUtility.FillIntToStringBuilder(builder, 42);
+            Assert.Equal("   42", builder.ToString());
         }
 
         [Fact]

@@ -219,6 +219,12 @@ namespace Base.Tests
                 Assert.False(subtitle.gameObject.activeSelf);
                 Assert.False(image.enabled);
             }
+
+            // A subtitle file read in the editor, saved with Windows line endings.
+            var fromFile = ScriptableObject.CreateInstance<SubtitlesResource>();
+            Set(fromFile, "subtitlesFile", new TextAsset("0:00,2,sub_intro_1\r\n1:05,3,sub_intro_2\r\n"));
+            typeof(SubtitlesResource).GetMethod("OnValidate", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(fromFile, null);
+            Assert.Equal(new[] { (0, 2, "sub_intro_1"), (65, 3, "sub_intro_2") }, fromFile.Subtitles.Select(s => (s.time, s.duration, s.lockit)));
         }
 
         [Fact]
@@ -254,6 +260,11 @@ namespace Base.Tests
             // A colour tag is no sprite tag.
             Issue(new CallbackParam("<#ff0000>Fire</color> in the kitchen"));
             Assert.Equal("<#ff0000>Fire</color> in the kitchen", Text(Shown().Single()));
+
+            // A legacy UI text takes the same tags.
+            var legacy = new GameObject("Legacy", typeof(RectTransform), typeof(Text)).AddComponent<TextFormattable>();
+            legacy.SetText("Press <#INPT_pause>");
+            Assert.Equal("Press <sprite name=kbm_escape>", legacy.text);
         }
 
         [Fact]

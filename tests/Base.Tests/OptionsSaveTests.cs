@@ -174,7 +174,8 @@ namespace Base.Tests
         public void ForceFinishStopsTheWorkAndTheLoadFails()
         {
             Game.Start();
-            File.WriteAllBytes(Path.Combine(Application.persistentDataPath, "big.bl"), new byte[16 << 20]);
+            string path = Path.Combine(Application.persistentDataPath, "big.bl");
+            File.WriteAllBytes(path, new byte[16 << 20]);
             string read = "not called";
             bool failed = false;
             GameSave.TryLoad("big", data => read = data, () => failed = true);
@@ -182,6 +183,15 @@ namespace Base.Tests
             Game.Frames(1);
             Assert.Equal(("not called", true), (read, failed));
             Assert.False(GameSave.SerializerBusy);
+
+            // A save stopped while it writes leaves the old file whole.
+            GameSave.Save("big", new string('x', 16 << 20));
+            GameSave.Instance.ForceFinish();
+            Game.Frames(1);
+            byte[] bytes = File.ReadAllBytes(path);
+            Assert.Equal(16 << 20, bytes.Length);
+            Assert.True(Array.TrueForAll(bytes, b => b == 0) || Array.TrueForAll(bytes, b => b == 'x'));
+            Assert.Single(Directory.GetFiles(Application.persistentDataPath, "big*"));
         }
 
         [Fact]
