@@ -209,7 +209,8 @@ namespace Base.Tests
                 Game.Frames(120);
                 RTSCamera.GetCameraDataForSerialization(out var position, out var yaw, out var zoom);
                 GameSave.SaveGameState("state1");
-                Assert.True(GameSave.SavePending);
+                // A coroutine runs at once up to its first yield, so a quick write may be done here.
+                Assert.True(GameSave.SavePending || saves == 1);
                 Until(() => saves == 1);
                 Assert.False(GameSave.SavePending);
                 string raw = GameSave.GetSaveRawData();
