@@ -11,8 +11,8 @@ namespace Base
         private Vector2 _mouseRelative;
         private Vector2 _cameraMovement;
 
-        private float _yaw;
         private float _pitch;
+        private float _yaw;
 
         private bool _slowerMovement;
         private bool _slowerRotation;
@@ -33,11 +33,11 @@ namespace Base
             // Movement is in camera space, so forward follows the current pitch; at normal speed
             // an input of (0,1) travels 60 units per second.
             targetTransform.position += targetTransform.rotation * new Vector3(_cameraMovement.x, 0, _cameraMovement.y) * deltaTime * camSpeed;
-            // Mouse y drives the field named _yaw, which is used as the X (pitch) Euler angle, and
-            // mouse x drives the Y angle; neither is clamped.
-            _yaw -= _mouseRelative.y * deltaTime * rotSpeed;
-            _pitch += _mouseRelative.x * deltaTime * rotSpeed;
-            targetTransform.rotation = Quaternion.Euler(_yaw, _pitch, 0);
+            // Mouse y drives the pitch (the X Euler angle) and mouse x the yaw (the Y angle);
+            // neither is clamped.
+            _pitch -= _mouseRelative.y * deltaTime * rotSpeed;
+            _yaw += _mouseRelative.x * deltaTime * rotSpeed;
+            targetTransform.rotation = Quaternion.Euler(_pitch, _yaw, 0);
         }
 
         public override void OnCameraPan(Vector2 movement)
