@@ -265,12 +265,11 @@ namespace Base
             if (!ignoreTerrain) PositionPivotOnTerrain(force);
             if (!ignoreBounds) ClampInBounds();
 
-            Vector3 pivot = _pivot;
             // Compute camera position
-            Quaternion yRotation = Quaternion.Euler(90 - SamplePitch(), _yaw, 0);
-            Vector3 xOffset = yRotation * Vector3.forward * _height;
-            targetTransform.position = pivot - xOffset;
-            targetTransform.rotation = yRotation;
+            Quaternion rotation = Quaternion.Euler(90 - SamplePitch(), _yaw, 0);
+            Vector3 offset = rotation * Vector3.forward * _height;
+            targetTransform.position = _pivot - offset;
+            targetTransform.rotation = rotation;
         }
 
         public override void Update(float deltaTime)
