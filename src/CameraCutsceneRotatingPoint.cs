@@ -123,10 +123,10 @@ namespace Base
         private void UpdateTransform()
         {
             Vector3 pivot = CameraPivot;
-            Quaternion xQuaternion = Quaternion.Euler(angle, yaw, 0);
-            Vector3 yOffset = xQuaternion * Vector3.forward * distance;
-            targetTransform.position = pivot - yOffset;
-            targetTransform.rotation = xQuaternion;
+            Quaternion rotation = Quaternion.Euler(angle, yaw, 0);
+            Vector3 offset = rotation * Vector3.forward * distance;
+            targetTransform.position = pivot - offset;
+            targetTransform.rotation = rotation;
         }
 
         public override void Update(float deltaTime)
