@@ -13,7 +13,7 @@ namespace Base {
     [System.Serializable]
     public abstract class CameraState {
         /// <summary>
-        /// Used as a threshold against deadzone values, not against weight, in the shown code.
+        /// RTSCamera passes input only to states whose local weight is at least this.
         /// </summary>
         public const float MINIMUM_WEIGHT_FOR_INPUT = 0.99f;
 
@@ -104,7 +104,7 @@ namespace Base {
                 return;
             }
 
-            var prevTransform = owner.camTr.position;
+            var prevPosition = owner.camTr.position;
             if (weight >= 1) {
                 owner.camTr.position = targetTransform.position;
                 owner.camTr.rotation = targetTransform.rotation;
@@ -115,7 +115,7 @@ namespace Base {
 
             // Movement under about 0.07 units (a squared distance of 0.005) does not count as
             // moved.
-            _movedThisFrame = (prevTransform - owner.camTr.position).sqrMagnitude > 0.005f;
+            _movedThisFrame = (prevPosition - owner.camTr.position).sqrMagnitude > 0.005f;
         }
 
         public bool CameraMoved => _movedThisFrame;
