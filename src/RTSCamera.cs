@@ -441,7 +441,7 @@ namespace Base
 			{
 				// Only a state at or near full blend weight receives input, so a state halfway
 				// through a transition stays still.
-				if (controler.localWeight >= 0.99f)
+				if (controler.localWeight >= CameraState.MINIMUM_WEIGHT_FOR_INPUT)
 				{
 					controler.OnCameraPan(movement);	
 				}
@@ -454,7 +454,7 @@ namespace Base
 		{
 			foreach (var controler in _controllers)
 			{
-				if (controler.localWeight >= 0.99f)
+				if (controler.localWeight >= CameraState.MINIMUM_WEIGHT_FOR_INPUT)
 				{
 					controler.OnCameraRotate(rotation);	
 				}
@@ -466,7 +466,7 @@ namespace Base
 		{
 			foreach (var controler in _controllers)
 			{
-				if (controler.localWeight >= 0.99f)
+				if (controler.localWeight >= CameraState.MINIMUM_WEIGHT_FOR_INPUT)
 				{
 					controler.OnCameraZoom(zoom);
 				}
@@ -478,7 +478,7 @@ namespace Base
 		{
 			foreach (var controler in _controllers)
 			{
-				if (controler.localWeight >= 0.99f)
+				if (controler.localWeight >= CameraState.MINIMUM_WEIGHT_FOR_INPUT)
 				{
 					controler.OnPanButton(performed);
 				}
@@ -490,7 +490,7 @@ namespace Base
 		{
 			foreach (var controler in _controllers)
 			{
-				if (controler.localWeight >= 0.99f)
+				if (controler.localWeight >= CameraState.MINIMUM_WEIGHT_FOR_INPUT)
 				{
 					controler.OnRotateButton(performed);
 				}
@@ -502,7 +502,7 @@ namespace Base
 		{
 			foreach (var controler in _controllers)
 			{
-				if (controler.localWeight >= 0.99f)
+				if (controler.localWeight >= CameraState.MINIMUM_WEIGHT_FOR_INPUT)
 				{
 					controler.OnFreeMove(relative);
 				}
@@ -517,7 +517,7 @@ namespace Base
 				return;
 			foreach (var controler in _controllers)
 			{
-				if (controler.localWeight >= 0.99f)
+				if (controler.localWeight >= CameraState.MINIMUM_WEIGHT_FOR_INPUT)
 				{
 					controler.OnMousePos(mousePos);	
 				}
@@ -598,7 +598,7 @@ namespace Base
 		// the ~actual~ visible area will be flagged as see able.
 		public static Vector3 GetFrustumCorner(int corner, bool useMargin = true)
 		{
-			Vector3 worldQuad;
+			Vector3 screenPoint;
 			float left = 0;
 			// The margin is 200 pixels past each screen edge. On a 1920x1080 screen that gives x
 			// from -200 to 2120 and y from -200 to 1280.
@@ -617,20 +617,20 @@ namespace Base
 			switch (corner)
 			{
 				case 1: // Bottom Right
-					worldQuad = new Vector3(right, bottom, 0);
+					screenPoint = new Vector3(right, bottom, 0);
 					break;
 				case 2: //Top Right
-					worldQuad = new Vector3(right, top, 0);
+					screenPoint = new Vector3(right, top, 0);
 					break;
 				case 3: //Top Left
-					worldQuad = new Vector3(left, top, 0);
+					screenPoint = new Vector3(left, top, 0);
 					break;
 				default: //0 and invalid, scan visible 
-					worldQuad = new Vector3(left, bottom, 0);
+					screenPoint = new Vector3(left, bottom, 0);
 					break;
 			}
 
-			Ray ray = GameCamera.ScreenPointToRay(worldQuad);
+			Ray ray = GameCamera.ScreenPointToRay(screenPoint);
 			// Only the Terrain layer is hit, up to 1000 units away.
 			int layerMask = 1 << LayerMask.NameToLayer("Terrain");
 			if (Physics.Raycast(ray, out RaycastHit hit, 1000f, layerMask))
