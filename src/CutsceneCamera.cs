@@ -159,12 +159,12 @@ namespace Base
 			if(pivot == null) return;
 			
 			Vector3 dir = point.target.position - pivot.position;
-			// This is the horizontal distance, despite the name; the target is placed on that
-			// circle around the pivot at the point's yaw, keeping its height.
-			var sqrSpan = Mathf.Sqrt(dir.x*dir.x + dir.z*dir.z);
+			// The target is placed on the circle of this horizontal distance around the pivot at
+			// the point's yaw, keeping its height.
+			var horizontalDistance = Mathf.Sqrt(dir.x*dir.x + dir.z*dir.z);
 			var angle = point.CameraEuler.y * Mathf.Deg2Rad;
 			
-			dir = new Vector3(-Mathf.Sin(angle) * sqrSpan, dir.y,-Mathf.Cos(angle) * sqrSpan);
+			dir = new Vector3(-Mathf.Sin(angle) * horizontalDistance, dir.y,-Mathf.Cos(angle) * horizontalDistance);
 
 			if (CanRotate)
 			{
