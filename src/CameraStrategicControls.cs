@@ -46,7 +46,7 @@ public class CameraStrategicControls : CameraState
 
 	private Vector3 _panOffsetX = Vector3.zero;
 	private Vector3 _panOffsetZ = Vector3.zero;
-	private Vector2 _mouseMovement = Vector2.zero;
+	private Vector2 _lastMousePos = Vector2.zero;
 	
 	private Vector3 _targetLocalCamPos;
 	// SmoothDamp velocities, kept from frame to frame.
@@ -56,7 +56,7 @@ public class CameraStrategicControls : CameraState
 
 	private float lastCameraHeight;
 	private Vector3 rot = Vector3.zero;
-	private float _lastYaw;
+	private float _yawInput;
 
 	private int _jumpPosIndex;
 
@@ -123,7 +123,7 @@ public class CameraStrategicControls : CameraState
 	
 	public override void OnCameraRotate(Vector2 rotation)
 	{
-		_lastYaw = RotationBlocked ? 0f : rotation.x;
+		_yawInput = RotationBlocked ? 0f : rotation.x;
 	}
 
 	public override void OnPanButton(bool state)
@@ -272,14 +272,14 @@ public class CameraStrategicControls : CameraState
 		_panOffsetZ = Vector3.zero;
 	}
 	
-	void SetNewpivotTransformPos(Vector3 Pos)
+	void SetNewPivotPos(Vector3 pos)
 	{
 		// The camera's world position is kept and the pivot move is cancelled out in the target
 		// local offset, so moving the pivot does not shift the view.
-		Vector3 point = camTransform.position;
+		Vector3 oldCamPos = camTransform.position;
 		
-		pivotTransform.position = Pos;
-		var recenter = pivotTransform.InverseTransformVector(camTransform.position - point);
+		pivotTransform.position = pos;
+		var recenter = pivotTransform.InverseTransformVector(camTransform.position - oldCamPos);
 		
 		_targetLocalCamPos -= recenter;
 	}
@@ -384,12 +384,12 @@ public class CameraStrategicControls : CameraState
 		if(!Mathf.Approximately(lastCameraHeight - _targetLocalCamPos.y, 0))
 		RTSCamera.SetCameraHeightAudioParameter((_targetLocalCamPos.y - MinHeight) / (MaxHeight - MinHeight));
 		
-		float tmpYaw = _lastYaw;
+		float tmpYaw = _yawInput;
 	    if (!RotationBlocked&& _rotateInputDetected)
 	    {
 		    // While the rotate button is held, horizontal mouse travel since the last frame is
 		    // added to the yaw rate.
-		    tmpYaw += (clampedMousePos.x - _mouseMovement.x) * rotateSpeed * deltaTime * 0.12f;
+		    tmpYaw += (clampedMousePos.x - _lastMousePos.x) * rotateSpeed * deltaTime * 0.12f;
 	    }
 
 	    rot.y += tmpYaw * rotateSpeed * deltaTime;
@@ -405,18 +405,18 @@ public class CameraStrategicControls : CameraState
 		    {
 			    // Mouse movements
 			    float camRelativeSpeed = SampleCamSpeed() * panSpeed;
-			    _panOffsetX -= camTransform.right * ((clampedMousePos.x - _mouseMovement.x) * camRelativeSpeed * deltaTime);
+			    _panOffsetX -= camTransform.right * ((clampedMousePos.x - _lastMousePos.x) * camRelativeSpeed * deltaTime);
 			    // The camera's up vector is flattened to get the ground-plane forward, because the
 			    // camera looks down at the ground.
 			    Vector3 forwardRelative = camTransform.up;
 			    forwardRelative.y = 0;
 			    forwardRelative.Normalize();
-			    _panOffsetZ -= forwardRelative * ((clampedMousePos.y - _mouseMovement.y) * camRelativeSpeed * deltaTime);
+			    _panOffsetZ -= forwardRelative * ((clampedMousePos.y - _lastMousePos.y) * camRelativeSpeed * deltaTime);
 			    _panOffsetZ.y = 0;
 			    
 			    
 			    // The drag anchor moves each frame, so only new mouse movement adds to the offset.
-			    _mouseMovement = clampedMousePos;
+			    _lastMousePos = clampedMousePos;
 		    }
 		    else if (panMovement.sqrMagnitude > 0)
 		    {
@@ -456,7 +456,7 @@ public class CameraStrategicControls : CameraState
 		    // Keeping the anchor up to date when not dragging stops a jump on the first frame the
 		    // button is pressed.
 		    if (!mouseOutsideBorders)
-			    _mouseMovement = clampedMousePos;
+			    _lastMousePos = clampedMousePos;
 	    }
 
 	    if (!Mathf.Approximately(_panOffsetX.sqrMagnitude, 0f))
@@ -500,7 +500,7 @@ public class CameraStrategicControls : CameraState
 	    {
 		    var targetUnstable = Vector3.SmoothDamp(pivotTransform.position, hit.point, ref _pivotVelocity, smoothZoomSpeed, 10000,
 			    deltaTime);
-		    SetNewpivotTransformPos(targetUnstable);
+		    SetNewPivotPos(targetUnstable);
 	    }
 
 	    // The listener sits halfway between camera and pivot, lifted to the target height.
