@@ -15,7 +15,7 @@ namespace Base
         /// before adding.
         /// </summary>
         private static List<CommunicateInstance> _communicatesPresent =
-            new List<CommunicateInstance>( CommunicatesCount + 1 );
+            new List<CommunicateInstance>( MaxCommunicates + 1 );
 
         private static readonly int Refresh = Animator.StringToHash("Refresh");
         private static readonly int Exit = Animator.StringToHash("Exit");
@@ -24,7 +24,7 @@ namespace Base
         private const string TriggerEntry = "Entry";
         private const string TriggerRefresh = "Refresh";
         private const string TriggerExit = "Exit";
-        private const int CommunicatesCount = 40;
+        private const int MaxCommunicates = 40;
 
         #region Inspector
 
@@ -205,7 +205,7 @@ namespace Base
 
             // At the limit, the first notice after index 0 that is not stayOnTop is evicted; if
             // there is none, the oldest is evicted.
-            if ( _communicatesPresent.Count >= CommunicatesCount )
+            if ( _communicatesPresent.Count >= MaxCommunicates )
             {
                 CommunicateInstance toRemove = _communicatesPresent[0];
                 for ( int i = 1; i < _communicatesPresent.Count; i++ )

@@ -23,13 +23,13 @@ namespace Base {
         /// <summary>
         /// Holds prompts not yet shown; the coroutine drains it in arrival order.
         /// </summary>
-        private Queue<ICommunicateCallback> communicateQuery;
+        private Queue<ICommunicateCallback> communicateQueue;
         private void Awake() {
-            communicateQuery = new Queue<ICommunicateCallback>(3);
+            communicateQueue = new Queue<ICommunicateCallback>(3);
         }
 
         public void Assign(ICommunicateCallback communicate) {
-            communicateQuery.Enqueue(communicate);
+            communicateQueue.Enqueue(communicate);
 
             // Only one display coroutine runs at a time; later prompts just join the queue and are
             // picked up by the running loop.
@@ -39,8 +39,8 @@ namespace Base {
         }
 
         private IEnumerator ShowPrompt() {
-            while (communicateQuery.Count > 0) {
-                var communicate = communicateQuery.Dequeue();
+            while (communicateQueue.Count > 0) {
+                var communicate = communicateQueue.Dequeue();
                 header.SetText(communicate.Param.Communicate);
 
                 yield return BlendAlpha(1f);
@@ -48,7 +48,7 @@ namespace Base {
                 // While more prompts wait, each one stays only minDuration; the last one stays for
                 // its own Timer, but never less than minDuration. Example: Timer 2, minDuration 3
                 // gives 3 seconds.
-                float duration = communicateQuery.Count > 0 ? minDuration : Mathf.Max(communicate.Param.Timer, minDuration);
+                float duration = communicateQueue.Count > 0 ? minDuration : Mathf.Max(communicate.Param.Timer, minDuration);
                 yield return new WaitForSecondsRealtime(duration);
                 yield return BlendAlpha(0f);
             }
@@ -80,7 +80,7 @@ namespace Base {
         private IEnumerator SkipCurrent() {
             yield return BlendAlpha(0f);
 
-            if (communicateQuery.Count > 0) {
+            if (communicateQueue.Count > 0) {
                 current = StartCoroutine(ShowPrompt());
             }
             else {

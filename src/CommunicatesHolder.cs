@@ -57,11 +57,11 @@ namespace Base {
             }
 
             var poolable = GetCommunicateInstance(callbackTarget);
-            var npic = poolable.Parent.transform;
+            var instanceTransform = poolable.Parent.transform;
             // Parents under communicateParent and resets the local transform before Assign, so the
             // instance starts from a known position.
-            npic.SetParent(communicateParent);
-            npic.LocalReset();
+            instanceTransform.SetParent(communicateParent);
+            instanceTransform.LocalReset();
 
             var communicateInstance = poolable.GetComponent<CommunicateInstance>();
             // If the pooled object has no CommunicateInstance, it stays taken from the pool and
