@@ -19,24 +19,24 @@ namespace Base {
         }
 
         public void GenerateCreditsCategory(CreditsConfig creditsConfig) {
-            var categories = base.GetComponentsInChildren<CreditsCategory>();
+            var categories = GetComponentsInChildren<CreditsCategory>();
 
             foreach (CreditsCategory category in categories) {
                 var configInstances = creditsConfig.GetCreditsInstances(companyName, category.categoryName);
 
                 // Members grouped by team in order of first appearance; entries with an empty team
                 // form their own group.
-                var idPairs = ObjectPool.GetFromGenericPool<Dictionary<string, List<string>>>();
+                var membersByTeam = ObjectPool.GetFromGenericPool<Dictionary<string, List<string>>>();
 
                 foreach (var item in configInstances) {
-                    if (!idPairs.ContainsKey(item.team)) {
-                        idPairs.Add(item.team, new List<string>());
+                    if (!membersByTeam.ContainsKey(item.team)) {
+                        membersByTeam.Add(item.team, new List<string>());
                     }
-                    idPairs[item.team].Add(item.name);
+                    membersByTeam[item.team].Add(item.name);
                 }
 
                 // An empty category gets no title; the categories after it are still filled.
-                if (idPairs.Count == 0) {
+                if (membersByTeam.Count == 0) {
                     continue;
                 }
 
@@ -46,21 +46,21 @@ namespace Base {
                 poolCategory.SetText(category.categoryName);
                 poolCategory.transform.SetParent(category.transform);
                 poolCategory.transform.LocalReset();
-                foreach (var idSublist in idPairs) {
+                foreach (var team in membersByTeam) {
                     CreditsTeam poolTeam = null;
 
                     // Members with no team name get no team header and are parented straight to
                     // the category.
-                    if (!string.IsNullOrEmpty(idSublist.Key)) {
+                    if (!string.IsNullOrEmpty(team.Key)) {
                         poolTeam = ObjectPool.GetFromPool(creditsTeamPool).GetComponent<CreditsTeam>();
                         poolTeam.transform.SetParent(category.transform);
-                        poolTeam.teamTitle.SetText(idSublist.Key);
+                        poolTeam.teamTitle.SetText(team.Key);
                         poolTeam.transform.LocalReset();
                     }
 
-                    foreach (var idMember in idSublist.Value) {
+                    foreach (var member in team.Value) {
                         var poolMember = ObjectPool.GetFromPool(creditsMemberPool).GetComponent<TMP_Text>();
-                        poolMember.text = idMember;
+                        poolMember.text = member;
                         if (poolTeam != null) {
                             poolMember.transform.SetParent(poolTeam.transform);
                         }
