@@ -20,19 +20,19 @@ namespace Base {
             }
 
             // Splits the text on either line ending, whichever platform saved the file.
-            var eventNames = subtitlesFile.text.Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None);
+            var lines = subtitlesFile.text.Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.None);
             Subtitles = new List<Subtitle>();
 
-            foreach (var name in eventNames) {
-                if (!string.IsNullOrEmpty(name)) {
-                    var i = name.Split(',');
+            foreach (var line in lines) {
+                if (!string.IsNullOrEmpty(line)) {
+                    var fields = line.Split(',');
 
-                    var timeSplit = i[0].Split(':');
+                    var timeSplit = fields[0].Split(':');
                     // The line format is "m:ss,duration,key". Example: "1:05,3,key" gives 65
                     // seconds start and 3 seconds duration.
                     int timeInSeconds = (int.Parse(timeSplit[0]) * 60 + int.Parse(timeSplit[1]));
-                    int durationInSeconds = int.Parse(i[1]);
-                    Subtitles.Add(new Subtitle(timeInSeconds, durationInSeconds, i[2]));
+                    int durationInSeconds = int.Parse(fields[1]);
+                    Subtitles.Add(new Subtitle(timeInSeconds, durationInSeconds, fields[2]));
                 }
             }
 
