@@ -52,15 +52,15 @@ namespace Base
         /// </summary>
         public static ScreenAspect GetClosestScreenAspect()
         {
-            float aspect = (float)Screen.width / (float)Screen.height;
+            float aspect = (float)Screen.width / Screen.height;
 
-            float a1 = Mathf.Abs(aspect - 1.6f);
-            float a2 = Mathf.Abs(aspect - 1.777777777777778f);
-            float a3 = Mathf.Abs(aspect - 2.333333333333333f);
+            float diff1610 = Mathf.Abs(aspect - 1.6f);
+            float diff1609 = Mathf.Abs(aspect - 1.777777777777778f);
+            float diff2109 = Mathf.Abs(aspect - 2.333333333333333f);
 
-            if (a1 < a2 && a1 < a3) return ScreenAspect.A1610;
-            if (a2 < a1 && a2 < a3) return ScreenAspect.A1609;
-            if (a3 < a2 && a3 < a1) return ScreenAspect.A2109;
+            if (diff1610 < diff1609 && diff1610 < diff2109) return ScreenAspect.A1610;
+            if (diff1609 < diff1610 && diff1609 < diff2109) return ScreenAspect.A1609;
+            if (diff2109 < diff1609 && diff2109 < diff1610) return ScreenAspect.A2109;
 
             // Ties between candidates fall back to 16:9.
             return ScreenAspect.A1609;
