@@ -19,7 +19,7 @@ namespace Base
             if(endIndex == -1)
                 endIndex = builder.Length - 1;
 
-            bool notNull = false;
+            bool nonZeroSeen = false;
             for (int i = startIndex; i <= endIndex; i++)
             {
                 int mult = 1;
@@ -29,8 +29,8 @@ namespace Base
                 int digit = ((value % (10 * mult)) / mult);
                 char ch = (char)('0' + digit);
                 if(digit != 0)
-                    notNull = true;
-                else if (!notNull && i < endIndex)
+                    nonZeroSeen = true;
+                else if (!nonZeroSeen && i < endIndex)
                     ch = emptySymbol;
 
                 builder[i] = ch;
