@@ -18,8 +18,8 @@ namespace Base
 
             RebuildPoints();
 
-            Vector2 last = Vector2.zero;
-            Vector2 lastOB = Vector2.zero;
+            Vector2 lastEndT1 = Vector2.zero;
+            Vector2 lastEndT2 = Vector2.zero;
             Vector2 lastDir = Vector2.zero;
 
             // Fewer than two points draws nothing.
@@ -40,15 +40,15 @@ namespace Base
 
                 // Rotating the direction by 90 degrees gives the side offset; halving width puts
                 // half the thickness on each side of the centre line.
-                Vector2 ownorm = Quaternion.Euler(0, 0, 90) * dir;
-                ownorm *= width / 2f;
+                Vector2 normal = Quaternion.Euler(0, 0, 90) * dir;
+                normal *= width / 2f;
 
                 // After the first segment, each quad starts from the previous quad's end edge so
                 // consecutive quads share corners and leave no gaps at bends.
-                Vector2 start = i == 1 ? p + ownorm : last;
-                Vector2 endT1 = end + ownorm;
-                Vector2 endT2 = end - ownorm;
-                Vector2 startT = i == 1 ? p - ownorm : lastOB;
+                Vector2 start = i == 1 ? p + normal : lastEndT1;
+                Vector2 endT1 = end + normal;
+                Vector2 endT2 = end - normal;
+                Vector2 startT = i == 1 ? p - normal : lastEndT2;
 
 
                 UIVertex vert = UIVertex.simpleVert;
@@ -78,8 +78,8 @@ namespace Base
                 vh.AddTriangle(vertIndex + 2, vertIndex + 3, vertIndex);
 
                 lastDir = dir;
-                lastOB = endT2;
-                last = endT1;
+                lastEndT2 = endT2;
+                lastEndT1 = endT1;
             }
         }
         protected abstract void RebuildPoints();
@@ -149,14 +149,14 @@ namespace Base
 
                 Vector2 dir = (end - p).normalized;
 
-                Vector2 ownorm = Quaternion.Euler(0, 0, 90) * dir;
-                ownorm *= width / 2f;
+                Vector2 normal = Quaternion.Euler(0, 0, 90) * dir;
+                normal *= width / 2f;
 
                 Vector2 forward = dir * width / 2;
-                Vector2 start = p + ownorm;
-                Vector2 endT1 = end + ownorm + forward;
-                Vector2 endT2 = end - ownorm + forward;
-                Vector2 startT = p - ownorm;
+                Vector2 start = p + normal;
+                Vector2 endT1 = end + normal + forward;
+                Vector2 endT2 = end - normal + forward;
+                Vector2 startT = p - normal;
 
 
                 UIVertex vert = UIVertex.simpleVert;
