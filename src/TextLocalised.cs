@@ -202,8 +202,7 @@ namespace Base
         public override void SetText(string text)
         {
             _currentKey = text;
-            var toSet = GameData.Lang[text];
-            base.SetText(toSet);
+            base.SetText(GameData.Lang[text]);
         }
     }
 }
