@@ -7,7 +7,7 @@ namespace Base {
     /// </summary>
     public class HoverToggle : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler {
         [SerializeField]
-        private UnityEngine.GameObject objectToToggle;
+        private GameObject objectToToggle;
 
         public void OnPointerEnter(PointerEventData eventData) {
             objectToToggle.SetActive(true);

@@ -13,12 +13,12 @@ namespace Base
     [CreateAssetMenu(fileName = "TMPControlsHelperSpritesManager", menuName = "Singleton/TMPControlsHelperSpritesManager")]
     public class TMPControlsHelperSpritesManager : ScriptableSingleton<TMPControlsHelperSpritesManager>
     {
-        [SerializeField] [HeaderAttribute("User data")]
+        [SerializeField] [Header("User data")]
         private ControlsData inputConfig;
         [SerializeField]
         private ImageData[] customConfigs;
 
-        [SerializeField] [HeaderAttribute("Auto generated")]
+        [SerializeField] [Header("Auto generated")]
         private ControlsLookup kbm;
         [SerializeField]
         private ControlsLookup xbo;
