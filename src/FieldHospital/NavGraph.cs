@@ -75,9 +75,9 @@ namespace FieldHospital
 
                 // average pos
                 var pos = (vertices[i0] + vertices[i1] + vertices[i2]) / 3f;
-                var x = PositionToArea(pos, areas);
+                var area = PositionToArea(pos, areas);
                 
-                var t = new NavTriangle(i0, i1, i2, x);
+                var t = new NavTriangle(i0, i1, i2, area);
                 triangles.Add(t);
             }
 
@@ -149,13 +149,13 @@ namespace FieldHospital
         {
             if (i0 > i1) (i0, i1) = (i1, i0);
 
-            if (!edges.TryGetValue(i0, out var obj))
+            if (!edges.TryGetValue(i0, out var edgesFromI0))
             {
-                obj = new Dictionary<int, NavEdge>();
-                edges[i0] = obj;    // cache
+                edgesFromI0 = new Dictionary<int, NavEdge>();
+                edges[i0] = edgesFromI0;    // cache
             }
 
-            if (obj.TryGetValue(i1, out var edge))
+            if (edgesFromI0.TryGetValue(i1, out var edge))
             {
                 // we're the second triangle on this edge, sort it
                 var t0 = edge.t0;
@@ -182,7 +182,7 @@ namespace FieldHospital
             }
             
             // NavEdge is a struct, so the changed copy must be stored back or the update is lost.
-            obj[i1] = edge;
+            edgesFromI0[i1] = edge;
         }
 
         public NavTriangle PositionToTriangle(Vector3 pos)
