@@ -77,17 +77,16 @@ namespace FieldHospital{
             return Mathf.RoundToInt(10*Mathf.Sqrt((float)x*x+(float)z*z));
         } 
 
-        public void CalculatePath(Vector3 a, Vector3 b){
-            int startTri = PositionToTriangleIndex(a);
-            int endTri = PositionToTriangleIndex(b);
-            var nodeGraph = this;
-            Node start = nodeGraph.Nodes[startTri];
-            Node end = nodeGraph.Nodes[endTri];
+        public void CalculatePath(Vector3 from, Vector3 to){
+            int startTri = PositionToTriangleIndex(from);
+            int endTri = PositionToTriangleIndex(to);
+            Node start = Nodes[startTri];
+            Node end = Nodes[endTri];
             NodeQueue priorityQueue = new NodeQueue(Precision);
             // Resetting must come before costs are set on start, or the reset would wipe them.
-            nodeGraph.ResetNodes();
+            ResetNodes();
             priorityQueue.Enqueue(start);
-            start.gCost = nodeGraph.NodeDistance(a,start.vector);
+            start.gCost = NodeDistance(from,start.vector);
             start.opened = true;
             
             // The loop stops when the goal is taken from the queue; the path runs back from it
@@ -97,12 +96,12 @@ namespace FieldHospital{
                 n.closed = true;
                 if(n == end) break;
                 foreach (Node neighbor in n.neighbours){
-                    int cost = n.gCost + nodeGraph.NodeDistance(n.vector,neighbor.vector);
+                    int cost = n.gCost + NodeDistance(n.vector,neighbor.vector);
                     // A node that is already open is only re-parented when this route is cheaper.
                     if(!neighbor.opened || cost < neighbor.gCost){
                         neighbor.parent = n;
                         neighbor.gCost = cost;
-                        neighbor.hCost = nodeGraph.Heuristic(neighbor.vector,b);
+                        neighbor.hCost = Heuristic(neighbor.vector,to);
                         if(!neighbor.opened){
                             priorityQueue.Enqueue(neighbor);
                             neighbor.opened = true;
