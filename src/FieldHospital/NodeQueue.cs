@@ -10,8 +10,8 @@ namespace FieldHospital{
         /// <summary>
         /// Only sets the starting capacity; the queue grows past it.
         /// </summary>
-        public NodeQueue(int nodesLength){
-            nodes = new List<Node>(nodesLength);
+        public NodeQueue(int capacity){
+            nodes = new List<Node>(capacity);
         }
 
         public int Count => nodes.Count;
@@ -27,27 +27,27 @@ namespace FieldHospital{
         /// Moves the last node into the root and sifts it down; the queue must not be empty.
         /// </summary>
         public Node Dequeue(){
-            var n = nodes[0];
-            var node = nodes[Count - 1];
+            var first = nodes[0];
+            var last = nodes[Count - 1];
             nodes.RemoveAt(Count - 1);
             if (nodes.Count > 0){
-                node.queueIndex = 0;
-                nodes[0] = node;
-                ReorderDownwards(node);
+                last.queueIndex = 0;
+                nodes[0] = last;
+                ReorderDownwards(last);
             }
 
-            return n;
+            return first;
         }
         
         private void ReorderUpwards(Node node){
             // At slot 0 this gives parent 0, the node itself, and the equal cost stops the loop.
-            int pIndex = (node.queueIndex - 1) / 2; 
+            int parentIndex = (node.queueIndex - 1) / 2; 
             while (true){
-                var parent = nodes[pIndex];
+                var parent = nodes[parentIndex];
                 // Keeps the larger fCost above its parent.
                 if (node.fCost <= parent.fCost) break;
                 Swap(node,parent);
-                pIndex = (node.queueIndex - 1) / 2; 
+                parentIndex = (node.queueIndex - 1) / 2; 
             }
         }
         private void ReorderDownwards(Node node){
@@ -80,9 +80,9 @@ namespace FieldHospital{
         private void Swap(Node a, Node b){
             nodes[a.queueIndex] = b;
             nodes[b.queueIndex] = a;
-            var aQueue = a.queueIndex;
+            var aIndex = a.queueIndex;
             a.queueIndex = b.queueIndex;
-            b.queueIndex = aQueue;
+            b.queueIndex = aIndex;
         }
     }
 }
