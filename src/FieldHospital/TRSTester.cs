@@ -33,9 +33,9 @@ namespace FieldHospital{
                 return;
             
             var bounds = mesh.bounds;
-            Transform tADhoc = target.transform;
-            var w2l = tADhoc.worldToLocalMatrix;
-            var l2w = tADhoc.localToWorldMatrix;
+            Transform targetTransform = target.transform;
+            var w2l = targetTransform.worldToLocalMatrix;
+            var l2w = targetTransform.localToWorldMatrix;
             // Subtracting 0.7 of black lowers alpha to 0.3, giving a faint outline.
             Gizmos.color = (Color.yellow-Color.black*0.7f);
             Matrix4x4 gizmoMatrix = Gizmos.matrix;
@@ -57,9 +57,9 @@ namespace FieldHospital{
                 var c = vertices[tC];
                 // Vertices are in mesh-local space but drawn with the current gizmo matrix, not
                 // the target transform.
-                var aF = (Vector3)plane.ClosestPointOnPlane(a);
-                var bF = (Vector3)plane.ClosestPointOnPlane(b);
-                var cF = (Vector3)plane.ClosestPointOnPlane(c);
+                var aF = plane.ClosestPointOnPlane(a);
+                var bF = plane.ClosestPointOnPlane(b);
+                var cF = plane.ClosestPointOnPlane(c);
                 
                 Gizmos.color = Color.white*0.2f;
                 Gizmos.DrawLine(a,b);
