@@ -17,11 +17,11 @@ namespace FieldHospital{
             container = new GameObject().transform;
             container.SetParent(transform);
             
-            int index = 8;
-            CreateQuad(t.terrainData.heightmapTexture,index);
+            int spacing = 8;
+            CreateQuad(t.terrainData.heightmapTexture,spacing);
             for (var i = 0; i < t.terrainData.alphamapTextures.Length; i++){
                 // Alphamaps sit 16, 24, 32 units up, above the heightmap at 8.
-                CreateQuad(t.terrainData.alphamapTextures[i],index*(i+2));
+                CreateQuad(t.terrainData.alphamapTextures[i],spacing*(i+2));
             }
         }
 
