@@ -90,15 +90,15 @@ namespace FieldHospital{
             
             int xMax = size;
             int yMax = size;
-            for (int y = 0; y < xMax; y++){
-                for (int x = 0; x < yMax; x++){
-                    var plane = GameObject.CreatePrimitive(PrimitiveType.Sphere);
-                    plane.name = $"x{x}:z{y}";
-                    Transform planeT = plane.transform;
-                    planeT.SetParent(container);
+            for (int y = 0; y < yMax; y++){
+                for (int x = 0; x < xMax; x++){
+                    var sphere = GameObject.CreatePrimitive(PrimitiveType.Sphere);
+                    sphere.name = $"x{x}:z{y}";
+                    Transform sphereT = sphere.transform;
+                    sphereT.SetParent(container);
                     // Spreads spheres evenly from -1 to 1 on both x and z; size 3 gives -1, 0, 1.
-                    planeT.localPosition = Vector3.Lerp(Vector3.left, Vector3.right,(float) x / (float)(xMax-1))+Vector3.Lerp(Vector3.back, Vector3.forward,(float) y / (float)(yMax-1));
-                    planeT.localScale = planeT.localScale * 0.1f;
+                    sphereT.localPosition = Vector3.Lerp(Vector3.left, Vector3.right,(float) x / (xMax-1))+Vector3.Lerp(Vector3.back, Vector3.forward,(float) y / (yMax-1));
+                    sphereT.localScale = sphereT.localScale * 0.1f;
             
                 }
             }
