@@ -60,7 +60,7 @@ namespace FieldHospital{
                     mesh = m,
                     meshCached = m.sharedMesh,
                     bounds = m.sharedMesh.bounds,
-                    terrainOffset = (bool)t?t.transform.position:default,
+                    terrainOffset = t?t.transform.position:default,
                     collider = m.GetComponent<Collider>(),
                     triangles = m.sharedMesh.triangles,
                     verts = new List<Vector3>(m.sharedMesh.vertices),
