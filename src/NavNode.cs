@@ -36,12 +36,12 @@ namespace Base
 
 		public static bool operator==(PathItem p0, PathItem p1)
 		{
-			return (int) p0.ID == (int) p1.ID;
+			return p0.ID == p1.ID;
 		}
 
 		public static bool operator!=(PathItem p0, PathItem p1)
 		{
-			return (int) p0.ID != (int) p1.ID;
+			return p0.ID != p1.ID;
 		}
 	}
 }
