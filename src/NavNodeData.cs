@@ -71,8 +71,8 @@ namespace Base
 			IdToName[-1] = AreaNotWalkable; // Hard-code this area to match.
 			foreach (var name in Areas)
 			{
-				var v = NavMesh.GetAreaFromName(name);
-				IdToName[v] = name;
+				var area = NavMesh.GetAreaFromName(name);
+				IdToName[area] = name;
 			}
 			
 			Array.Resize(ref weights, nodeWeights.Length);
@@ -86,14 +86,14 @@ namespace Base
 				.ToArray();
 		}
 
-		float GetAreaCost(float v)
+		float GetAreaCost(float areaId)
 		{
-			if (cache != null && cache.TryGetValue(v, out var result))
+			if (cache != null && cache.TryGetValue(areaId, out var result))
 			{
 				return result;
 			}
 			// Area IDs are whole numbers stored as floats, so rounding recovers the index.
-			var idx = Mathf.RoundToInt(v);
+			var idx = Mathf.RoundToInt(areaId);
 			return NavMesh.GetAreaCost(idx);
 		}
 
