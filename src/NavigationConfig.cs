@@ -28,7 +28,7 @@ namespace Base
 			SceneManager.sceneLoaded -= HandleSceneLoaded;
 		}
 
-		void HandleSceneLoaded(Scene scene, LoadSceneMode a)
+		void HandleSceneLoaded(Scene scene, LoadSceneMode mode)
 		{
 			LoadSceneNav(scene);
 		}
