@@ -101,13 +101,13 @@ namespace Base
 		NavNode FindNode(Vector3 point)
 		{
 		    var closestPoint = graph.GetClosestPoint(point);
-            var v = lookup.GetTriangleID(closestPoint);
+            var triangleId = lookup.GetTriangleID(closestPoint);
             // A negative ID means the point lies in no triangle, so the lookup snaps it onto one.
-            if (v < 0)
+            if (triangleId < 0)
             {
-		        lookup.SamplePosition(closestPoint, out v);
+		        lookup.SamplePosition(closestPoint, out triangleId);
             }
-            return graph.GetNode(v);
+            return graph.GetNode(triangleId);
 		}
 
 		public bool SamplePosition(ref Vector3 position, int areaMask, float margin)
