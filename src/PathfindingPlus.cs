@@ -225,17 +225,17 @@ namespace Base
 			return mp0;
 		}
 
-		void GetMin<T>(float a, float b, T aa, T bb, out float m, out T mm)
+		void GetMin<T>(float a, float b, T aItem, T bItem, out float min, out T minItem)
 		{
 			if (a < b)
 			{
-				m = a;
-				mm = aa;
+				min = a;
+				minItem = aItem;
 				return;
 			}
 
-			m = b;
-			mm = bb;
+			min = b;
+			minItem = bItem;
 		}
 	}
 }
