@@ -7,7 +7,7 @@ namespace Base{
     /// platform back end.
     /// </summary>
     public class AchievementManager : Singleton<AchievementManager>{
-        private AchievementOverseer achievementManager;
+        private AchievementOverseer achievementBackEnd;
 
         /// <summary>
         /// These are static but filled by the constructor, so any call before the singleton exists
@@ -59,9 +59,9 @@ namespace Base{
 
             // Remote states are fetched after the local table exists, since the refresh walks the
             // name list.
-            achievementManager = new AchievementsPC();
-            if (achievementManager != null)
-                achievementManager.RefreshAchievementStates();
+            achievementBackEnd = new AchievementsPC();
+            if (achievementBackEnd != null)
+                achievementBackEnd.RefreshAchievementStates();
         }
 
         public void Initialize() { }
@@ -70,7 +70,7 @@ namespace Base{
         {
             // The back end is called first and then the local state is set, even when the back end
             // does nothing.
-            Singleton<AchievementManager>.Instance.achievementManager.UnlockAchievement(name);
+            Singleton<AchievementManager>.Instance.achievementBackEnd.UnlockAchievement(name);
             MarkAsUnlocked(name);
         }
 
