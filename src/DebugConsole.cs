@@ -246,7 +246,7 @@ namespace Base
         {
             // Newest lines go first, so trimming from the end drops the oldest ones.
             lines.Insert(0, line);
-            ConcatenateLines();
+            TrimLinesToCap();
         }
 
         public void Clear()
@@ -257,10 +257,10 @@ namespace Base
         public void SetLineCap(int cap)
         {
             debugLinesCap = cap;
-            ConcatenateLines();
+            TrimLinesToCap();
         }
 
-        private void ConcatenateLines()
+        private void TrimLinesToCap()
         {
             while (lines.Count > debugLinesCap)
             {
