@@ -32,7 +32,7 @@ namespace Base
             /// </summary>
             public int requiredArgsCount;
             /// <summary>
-            /// Lower-case name followed by the names of the string parameters only, e.g. "movето"
+            /// Lower-case name followed by the names of the string parameters only, e.g. "moveto"
             /// style entries read "moveto nX nY nZ". Printed as a suggestion when the argument
             /// count does not match.
             /// </summary>
@@ -189,8 +189,8 @@ namespace Base
         {
             // Out-of-range or unparsable input is clamped: "abc" parses to 0 and becomes 10, and
             // "200" becomes 95. 33 becomes 0.33 of the screen height.
-            int divider = Mathf.Clamp(GetIntValue(nSize), 10, 95);
-            _console.WindowSize = divider * 0.01f;
+            int percent = Mathf.Clamp(GetIntValue(nSize), 10, 95);
+            _console.WindowSize = percent * 0.01f;
         }
 
         [DebugCommand("Changes cap of lines cached by the console. 100 is the minimum.", false)]
@@ -198,8 +198,8 @@ namespace Base
         {
             // Anything below 100, including unparsable input (0), is raised to 100. Lowering the
             // cap trims the oldest lines straight away.
-            int divider = Mathf.Max(GetIntValue(nCap), 100);
-            _console.SetLineCap(divider);
+            int cap = Mathf.Max(GetIntValue(nCap), 100);
+            _console.SetLineCap(cap);
         }
 
         [DebugCommand("Switches PP profile to a selected preset", false)]
@@ -349,29 +349,29 @@ namespace Base
             }
 
             //decide what to spawn
-            var p = PrimitiveType.Cube;
+            var primitive = PrimitiveType.Cube;
             // Case-sensitive. Any other string, including the lower-case forms, falls back to
             // Cube. "Cyllinder" must be typed with that spelling.
             switch (sType)
             {
                 case "Sphere":
-                    p = PrimitiveType.Sphere;
+                    primitive = PrimitiveType.Sphere;
                     break;
                 case "Cyllinder":
-                    p = PrimitiveType.Cylinder;
+                    primitive = PrimitiveType.Cylinder;
                     break;
                 case "Quad":
-                    p = PrimitiveType.Quad;
+                    primitive = PrimitiveType.Quad;
                     break;
                 case "Plane":
-                    p = PrimitiveType.Plane;
+                    primitive = PrimitiveType.Plane;
                     break;
                 case "Capsule":
-                    p = PrimitiveType.Capsule;
+                    primitive = PrimitiveType.Capsule;
                     break;
             }
 
-            GameObject go = GameObject.CreatePrimitive(p);
+            GameObject go = GameObject.CreatePrimitive(primitive);
             go.transform.position = spawnPos;
         }
 
@@ -632,33 +632,33 @@ namespace Base
             // Subclass commands are found as well, because GetType() returns the runtime type. Each
             // class up the hierarchy is asked for its own methods, as a base class's private ones
             // are not returned for a subclass.
-            List<MethodInfo> m = new List<MethodInfo>();
+            List<MethodInfo> methods = new List<MethodInfo>();
             for (Type t = GetType(); t != null; t = t.BaseType)
             {
-                m.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)); //all non-public instance methods
+                methods.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)); //all non-public instance methods
             }
-            for (int i = 0; i < m.Count; i++)
+            for (int i = 0; i < methods.Count; i++)
             {
-                DebugCommandAttribute a = m[i].GetCustomAttribute<DebugCommandAttribute>();
-                if (a == null)
+                DebugCommandAttribute attribute = methods[i].GetCustomAttribute<DebugCommandAttribute>();
+                if (attribute == null)
                 {
                     continue;
                 }
 
                 // Names are compared in lower case, so commands are case-insensitive when typed.
-                string name = m[i].Name.ToLower();
-                ParameterInfo[] pI = m[i].GetParameters();
-                string keyword = name;
+                string name = methods[i].Name.ToLower();
+                ParameterInfo[] parameters = methods[i].GetParameters();
+                string header = name;
                 // Only string parameters go into the header. The GameObject selection parameter is
                 // left out because the user never types it.
-                for (int j = 0; j < pI.Length; j++)
+                for (int j = 0; j < parameters.Length; j++)
                 {
-                    if (pI[j].ParameterType == typeof(string))
+                    if (parameters[j].ParameterType == typeof(string))
                     {
-                        keyword += " " + pI[j].Name;
+                        header += " " + parameters[j].Name;
                     }
                 }
-                _commands.Add(new CommandInstance() { name = name, method = m[i], info = a.info, requiresSelection = a.requiresSelection, requiredArgsCount = pI.Length, header = keyword, isParamArgument = pI.Length == 1 && pI[0].Name.StartsWith("param") });
+                _commands.Add(new CommandInstance() { name = name, method = methods[i], info = attribute.info, requiresSelection = attribute.requiresSelection, requiredArgsCount = parameters.Length, header = header, isParamArgument = parameters.Length == 1 && parameters[0].Name.StartsWith("param") });
             }
             // The sort groups overloads by name. The help, search and filter routines depend on
             // this order. List.Sort is unstable, so the order among overloads is not fixed.
@@ -724,12 +724,11 @@ namespace Base
                 return true;
             }
 
-            int requiredArgs = parameters.Length - 1;
             int necessaryCount = _commands[foundIndex].requiredArgsCount;
             if (_commands[foundIndex].requiresSelection)
                 necessaryCount--;
             // Guards param-style commands, whose count was not checked during lookup.
-            if (necessaryCount > requiredArgs)
+            if (necessaryCount > passedArgsCount)
             {
                 _console.AddLine(string.Format("<color=red>Argument count for {0} incorrect! Given: {1}. Required: {2}</color>", parameters[0], passedArgsCount, _commands[foundIndex].requiredArgsCount));
                 return true;
@@ -750,39 +749,39 @@ namespace Base
 
         private object[] PrepareCommandArgumentsSimple(CommandInstance command, string[] parameters, object selection)
         {
-            object[] array = new object[command.requiredArgsCount];
-            for (int par = 0; par < array.Length; par++)
+            object[] arguments = new object[command.requiredArgsCount];
+            for (int par = 0; par < arguments.Length; par++)
             {
                 if (command.requiresSelection)
                 {
                     if (par == 0)
                     {
-                        array[par] = selection;
+                        arguments[par] = selection;
                     }
                     else
                     {
                         // Index par works here because parameters[0] is the command name, and
-                        // array[0] holds the selection, so the user's arguments line up one for
+                        // arguments[0] holds the selection, so the user's arguments line up one for
                         // one.
-                        array[par] = parameters[par];
+                        arguments[par] = parameters[par];
                     }
                 }
                 else
                 {
                     //first is the command itself - its omitted
-                    array[par] = parameters[par + 1];
+                    arguments[par] = parameters[par + 1];
                 }
             }
-            return array;
+            return arguments;
         }
 
         private object[] PrepareCommandArgumentsParam(CommandInstance command, string[] parameters, object selection)
         {
             //method takes a single string argument - paste all parameters together
-            object[] array = new object[command.requiresSelection? 2 : 1];
+            object[] arguments = new object[command.requiresSelection? 2 : 1];
             if (command.requiresSelection)
             {
-                array[0] = selection;
+                arguments[0] = selection;
             }
             string merged = "";
             // Starts at 1 to skip the command name. No arguments yields an empty string.
@@ -792,8 +791,8 @@ namespace Base
                     merged += " ";
                 merged += parameters[i];
             }
-            array[array.Length - 1] = merged;
-            return array;
+            arguments[arguments.Length - 1] = merged;
+            return arguments;
         }
 
         protected int GetIntValue(string input)
