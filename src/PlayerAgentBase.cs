@@ -61,23 +61,23 @@ namespace Base
         /// </summary>
         public static bool IsSkipButtonPressed(out bool skipAll)
         {
-            bool flag = false;
+            bool skip = false;
             skipAll = false;
             if (Mouse.current != null)
             {
-                flag = (Mouse.current.leftButton.wasPressedThisFrame || Mouse.current.rightButton.wasPressedThisFrame);
+                skip = (Mouse.current.leftButton.wasPressedThisFrame || Mouse.current.rightButton.wasPressedThisFrame);
             }
             if (Keyboard.current != null)
             {
-                flag = (flag || Keyboard.current.anyKey.wasPressedThisFrame);
+                skip = (skip || Keyboard.current.anyKey.wasPressedThisFrame);
                 skipAll = (skipAll || Keyboard.current.escapeKey.wasPressedThisFrame);
             }
             if (Gamepad.current != null)
             {
-                flag = (flag || Gamepad.current.buttonSouth.isPressed || Gamepad.current.buttonEast.isPressed || Gamepad.current.startButton.isPressed);
+                skip = (skip || Gamepad.current.buttonSouth.isPressed || Gamepad.current.buttonEast.isPressed || Gamepad.current.startButton.isPressed);
                 skipAll = (skipAll || Gamepad.current.buttonEast.isPressed || Gamepad.current.startButton.isPressed);
             }
-            return flag;
+            return skip;
         }
 
         public virtual void Initialize(string name, int id, Color playerColor)
