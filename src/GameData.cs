@@ -126,7 +126,7 @@ namespace Base
             CurrentLanguage = language;
             // Read before the reload so the change event fires only when switching languages,
             // never on the first load from the constructor.
-            bool exitingLanguage = _langSheet != null;
+            bool switchingLanguage = _langSheet != null;
             string prefix = "LOCKIT/" + language;
             try
             {
@@ -140,7 +140,7 @@ namespace Base
                 Debug.LogError($"Encountered an error while initializing LOCKIT: <color=blue>{language}</color>!");
             }
 
-            if (exitingLanguage)
+            if (switchingLanguage)
             {
                 Events.Generic.OnLanguageChanged.Invoke();
             }
@@ -304,7 +304,7 @@ namespace Base
             /// The current language wins, then the English fallback. A key found in neither shows
             /// up as "!!!_key", so it is visible on screen and never throws.
             /// </summary>
-            public string this[string key] { get => data.TryGetValue(key, out string sth) || fallback.TryGetValue(key, out sth) ? sth : "!!!_" + key; }
+            public string this[string key] { get => data.TryGetValue(key, out string value) || fallback.TryGetValue(key, out value) ? value : "!!!_" + key; }
 
             public bool TryGetValue(string key, out string value)
             {
@@ -339,9 +339,9 @@ namespace Base
                     foreach (string item in multiValue)
                     {
                         List<string> list = new List<string>();
-                        foreach (var thingy in item.Split('/'))
+                        foreach (var part in item.Split('/'))
                         {
-                            list.Add(thingy);
+                            list.Add(part);
                         }
                         result.Add(list);
                     }
@@ -547,9 +547,9 @@ namespace Base
                 // it.
                 var list = ObjectPool.GetFromGenericPool<List<KeyValuePair<string, string>>>();
                 list.Add(new KeyValuePair<string, string>(key, value));
-                string query = GetMatch(list);
+                string match = GetMatch(list);
                 ObjectPool.ReturnToGenericPool(list);
-                return query;
+                return match;
             }
 
             public string GetMatch(string key1, string value1, string key2, string value2)
@@ -557,9 +557,9 @@ namespace Base
                 var list = ObjectPool.GetFromGenericPool<List<KeyValuePair<string, string>>>();
                 list.Add(new KeyValuePair<string, string>(key1, value1));
                 list.Add(new KeyValuePair<string, string>(key2, value2));
-                string query = GetMatch(list);
+                string match = GetMatch(list);
                 ObjectPool.ReturnToGenericPool(list);
-                return query;
+                return match;
             }
 
             public string GetMatch(string key1, string value1, string key2, string value2, string key3, string value3)
@@ -568,9 +568,9 @@ namespace Base
                 list.Add(new KeyValuePair<string, string>(key1, value1));
                 list.Add(new KeyValuePair<string, string>(key2, value2));
                 list.Add(new KeyValuePair<string, string>(key3, value3));
-                string query = GetMatch(list);
+                string match = GetMatch(list);
                 ObjectPool.ReturnToGenericPool(list);
-                return query;
+                return match;
             }
 
             public void GetMatches(string key1, string value1, ref List<string> matches, bool checkIfCellContain = false)
@@ -774,10 +774,10 @@ namespace Base
                     // or 5. A part that fails to parse counts as 0.
                     return Random.Range((int)min, (int)max + 1);
                 }
-                float.TryParse(cell[0], NumberStyles.Any, FloatParseInfo, out float tmp);
+                float.TryParse(cell[0], NumberStyles.Any, FloatParseInfo, out float value);
                 // A value that fails to parse gives 0. The fraction is cut toward zero, so "3,7"
                 // gives 3 and "-3,7" gives -3.
-                return (int)tmp;
+                return (int)value;
             }
 
             public float GetFloat(string key)
@@ -794,8 +794,8 @@ namespace Base
                     // The float Range includes its upper bound: "2;5" yields any value from 2 to 5.
                     return Random.Range(min, max);
                 }
-                float.TryParse(cell[0], NumberStyles.Any, FloatParseInfo, out float tmp);
-                return tmp;
+                float.TryParse(cell[0], NumberStyles.Any, FloatParseInfo, out float value);
+                return value;
             }
 
             public Dictionary<string, string[]> GetCells()
