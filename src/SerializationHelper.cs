@@ -113,13 +113,13 @@ namespace Base
         public static void Vector3ToBytes(Vector3 value, byte[] array, int arrayStartIndex)
         {
             int xInt = FloatIntUnion.Convert(value.x);
-            // Local names are swapped, but the write order is still x, y, z at offsets 0, 4 and 8.
-            int zInt = FloatIntUnion.Convert(value.y);
-            int yInt = FloatIntUnion.Convert(value.z);
+            // The write order is x, y, z at offsets 0, 4 and 8.
+            int yInt = FloatIntUnion.Convert(value.y);
+            int zInt = FloatIntUnion.Convert(value.z);
 
             Int32ToBytes(xInt, array, arrayStartIndex);
-            Int32ToBytes(zInt, array, arrayStartIndex + 4);
-            Int32ToBytes(yInt, array, arrayStartIndex + 8);
+            Int32ToBytes(yInt, array, arrayStartIndex + 4);
+            Int32ToBytes(zInt, array, arrayStartIndex + 8);
         }
         
         /// <summary>
@@ -127,19 +127,18 @@ namespace Base
         /// </summary>
         public static Vector3 BytesToVector3(byte[] array, int arrayEndIndex)
         {
-            // Reads the last block first, so xInt actually holds z and yInt holds x. The
-            // constructor call below puts them back as (x, y, z).
-            int xInt = BytesToInt32(array, arrayEndIndex);
-            int zInt = BytesToInt32(array, arrayEndIndex - 4);
-            int yInt = BytesToInt32(array, arrayEndIndex - 8);
+            // Reads the last block first: z, then y, then x.
+            int zInt = BytesToInt32(array, arrayEndIndex);
+            int yInt = BytesToInt32(array, arrayEndIndex - 4);
+            int xInt = BytesToInt32(array, arrayEndIndex - 8);
 
-            float x = FloatIntUnion.Convert(xInt);
             float z = FloatIntUnion.Convert(zInt);
+            float y = FloatIntUnion.Convert(yInt);
 
             return new Vector3(
-                FloatIntUnion.Convert(yInt),
-                z,
-                x
+                FloatIntUnion.Convert(xInt),
+                y,
+                z
             );
         }
         
