@@ -63,23 +63,23 @@ namespace Base
         }
         public void ResetDefaults()
         {
-            foreach (OptionInstance data in _options)
+            foreach (OptionInstance option in _options)
             {
-                data.SetDefault();
+                option.SetDefault();
             }
         }
 
         private void DeserializeData(string file)
         {
             string[] lines = file.Split('\n');
-            foreach (string data in lines)
+            foreach (string line in lines)
             {
                 // Lines that do not split into exactly two parts on '=' are skipped, including any
                 // value that contains '='.
-                string[] results = data.Split('=');
-                if (results.Length == 2)
+                string[] parts = line.Split('=');
+                if (parts.Length == 2)
                 {
-                    _rawData[results[0].Trim()] = results[1].Trim();
+                    _rawData[parts[0].Trim()] = parts[1].Trim();
                 }
             }
 
