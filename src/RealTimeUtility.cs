@@ -172,12 +172,12 @@ namespace Base
             }
             else
             {
-                var timeh = time % timeCap / 60;
-                var timem = time % timeCap % 60;
-                TextUtility.FillIntToStringBuilder(withAffix ? _timeBuilderWithAffix : _timeBuilder, timeh, -1, 1, false, ' ');
+                var hours = time % timeCap / 60;
+                var minutes = time % timeCap % 60;
+                TextUtility.FillIntToStringBuilder(withAffix ? _timeBuilderWithAffix : _timeBuilder, hours, -1, 1, false, ' ');
                 // Minutes occupy positions 3-4 of the "00:00" template; hours are passed -1..1,
                 // which FillIntToStringBuilder resolves.
-                TextUtility.FillIntToStringBuilder(withAffix ? _timeBuilderWithAffix : _timeBuilder, timem, 3, 4, false, '0');
+                TextUtility.FillIntToStringBuilder(withAffix ? _timeBuilderWithAffix : _timeBuilder, minutes, 3, 4, false, '0');
                 text.SetText(withAffix ? _timeBuilderWithAffix : _timeBuilder);
             }
         }
@@ -213,16 +213,16 @@ namespace Base
 
             _elaborateDayStamp = elaborateTimestamp.IndexOf("%d");
             _elaborateMonthStamp = elaborateTimestamp.IndexOf("%m");
-            _elaboratreHourStamp = elaborateTimestamp.IndexOf("%h");
-            _elaboratreMinuteStamp = elaborateTimestamp.IndexOf("%r");
+            _elaborateHourStamp = elaborateTimestamp.IndexOf("%h");
+            _elaborateMinuteStamp = elaborateTimestamp.IndexOf("%r");
             _elaborateAMPMStamp = elaborateTimestamp.IndexOf("%s");
 
-            string simpleElabotateTimestamp = GameData.Lang["datestamp_elaborate"];
-            _simpleTimeBuilderElaborate = new StringBuilder(simpleElabotateTimestamp, simpleElabotateTimestamp.Length);
+            string simpleElaborateTimestamp = GameData.Lang["datestamp_elaborate"];
+            _simpleTimeBuilderElaborate = new StringBuilder(simpleElaborateTimestamp, simpleElaborateTimestamp.Length);
 
-            _simpleElaborateYearStamp = simpleElabotateTimestamp.IndexOf("%yyy");
-            _simpleElaborateDayStamp = simpleElabotateTimestamp.IndexOf("%d");
-            _simpleElaborateMonthStamp = simpleElabotateTimestamp.IndexOf("%m"); ;
+            _simpleElaborateYearStamp = simpleElaborateTimestamp.IndexOf("%yyy");
+            _simpleElaborateDayStamp = simpleElaborateTimestamp.IndexOf("%d");
+            _simpleElaborateMonthStamp = simpleElaborateTimestamp.IndexOf("%m");
 
             _monthsElaborate = new string[12];
             for (int i = 0; i < _monthsElaborate.Length; i++)
@@ -251,8 +251,8 @@ namespace Base
 
         static int _elaborateDayStamp;
         static int _elaborateMonthStamp;
-        static int _elaboratreHourStamp;
-        static int _elaboratreMinuteStamp;
+        static int _elaborateHourStamp;
+        static int _elaborateMinuteStamp;
         static int _elaborateAMPMStamp;
 
         static int _simpleElaborateYearStamp;
@@ -297,8 +297,8 @@ namespace Base
             var minute = GetMinute(time);
 
             TextUtility.FillIntToStringBuilder(_timeBuilderElaborate, day, _elaborateDayStamp, _elaborateDayStamp + 1, false, ' ');
-            TextUtility.FillIntToStringBuilder(_timeBuilderElaborate, hour, _elaboratreHourStamp, _elaboratreHourStamp + 1, false, ' ');
-            TextUtility.FillIntToStringBuilder(_timeBuilderElaborate, minute, _elaboratreMinuteStamp, _elaboratreMinuteStamp + 1, false, '0');
+            TextUtility.FillIntToStringBuilder(_timeBuilderElaborate, hour, _elaborateHourStamp, _elaborateHourStamp + 1, false, ' ');
+            TextUtility.FillIntToStringBuilder(_timeBuilderElaborate, minute, _elaborateMinuteStamp, _elaborateMinuteStamp + 1, false, '0');
 
             // Month names are written over the %m placeholder character by character, so longer
             // names overwrite following text.
@@ -370,16 +370,16 @@ namespace Base
         /// <summary>
         /// -1 marks the base year as not yet read; it is cached after the first lookup.
         /// </summary>
-        private static int YEAR_BASE = -1;
+        private static int _baseYear = -1;
         public static int BaseYear
         {
             get
             {
-                if (YEAR_BASE == -1)
+                if (_baseYear == -1)
                 {
-                    YEAR_BASE = GameConsts.Int("year_base");
+                    _baseYear = GameConsts.Int("year_base");
                 }
-                return YEAR_BASE;
+                return _baseYear;
             }
         }
 
