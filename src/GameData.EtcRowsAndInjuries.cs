@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnityEngine.Assertions;
 using Base;
-using R = UnityEngine.Rect;
 
 namespace Base {
 public partial class GameData : Singleton<GameData> {
