@@ -14,9 +14,9 @@ namespace Base
 			// Built at Start from the list, so lookups by name fail if an event fires earlier.
 			// Duplicate object names make Add throw.
 			_animationObjectsDictionary = new Dictionary<string, GameObject>();
-			foreach (var obj in _animationObjectsList)
+			foreach (var animationObject in _animationObjectsList)
 			{
-				_animationObjectsDictionary.Add(obj.name, obj);
+				_animationObjectsDictionary.Add(animationObject.name, animationObject);
 			}
 		}
 
@@ -24,47 +24,47 @@ namespace Base
 		/// Shared by the animation-event handlers; logs and returns false for an empty name, an
 		/// unknown name, or an object destroyed since Start.
 		/// </summary>
-		private bool TryGetAnimationObject(string s, out GameObject obj)
+		private bool TryGetAnimationObject(string itemName, out GameObject item)
 		{
-			if (String.IsNullOrEmpty(s))
+			if (String.IsNullOrEmpty(itemName))
 			{
 				Debug.LogError("Animation event has no item name specified.", gameObject);
-				obj = null;
+				item = null;
 				return false;
 			}
-			if (!_animationObjectsDictionary.TryGetValue(s, out obj))
+			if (!_animationObjectsDictionary.TryGetValue(itemName, out item))
 			{
-				Debug.LogError(gameObject.name + " has no " + s + " item, required by animation.", gameObject);
+				Debug.LogError(gameObject.name + " has no " + itemName + " item, required by animation.", gameObject);
 				return false;
 			}
-			if (obj == null)
+			if (item == null)
 			{
-				Debug.LogError(s + " item does not exist anymore and cannot be used in animation", gameObject);
+				Debug.LogError(itemName + " item does not exist anymore and cannot be used in animation", gameObject);
 				return false;
 			}
 			return true;
 		}
 
-		public void DisableTargetObject(string s)
+		public void DisableTargetObject(string itemName)
 		{
-			if (TryGetAnimationObject(s, out GameObject obj))
+			if (TryGetAnimationObject(itemName, out GameObject item))
 			{
-				obj.SetActive(false);
+				item.SetActive(false);
 			}
 		}
-		public void EnableTargetObject(string s)
+		public void EnableTargetObject(string itemName)
 		{
-			if (TryGetAnimationObject(s, out GameObject obj))
+			if (TryGetAnimationObject(itemName, out GameObject item))
 			{
-				obj.SetActive(true);
+				item.SetActive(true);
 			}
 		}
 
 		public void DisableAll()
 		{
-			foreach (var obj in _animationObjectsList)
+			foreach (var animationObject in _animationObjectsList)
 			{
-				obj.SetActive(false);
+				animationObject.SetActive(false);
 			}
 		}
 
