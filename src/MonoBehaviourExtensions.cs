@@ -14,9 +14,9 @@ namespace Base
             {
                 return true;
             }
-            float mag2 = Vector3.SqrMagnitude(mono1.transform.position - target);
-            float mag1 = Vector3.SqrMagnitude(mono2.transform.position - target);
-            return mag2 < mag1;
+            float firstSqrDistance = Vector3.SqrMagnitude(mono1.transform.position - target);
+            float secondSqrDistance = Vector3.SqrMagnitude(mono2.transform.position - target);
+            return firstSqrDistance < secondSqrDistance;
         }
         public static Color Darken(this Color color, float magnitude)
         {
