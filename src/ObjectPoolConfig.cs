@@ -26,14 +26,14 @@ namespace Base
 
         public List<ObjectPoolConfigInstance> GetInstancesToInitializeAtStart()
         {
-            List<ObjectPoolConfigInstance> l = new List<ObjectPoolConfigInstance>();
+            List<ObjectPoolConfigInstance> instances = new List<ObjectPoolConfigInstance>();
             for(int i=0; i<configs.Length; i++)
             {
                 if (configs[i].initializeAtStart)
-                    l.Add(configs[i]);
+                    instances.Add(configs[i]);
             }
 
-            return l;
+            return instances;
         }
     }
 
