@@ -75,16 +75,16 @@ namespace Base
 
             // Caches every component on the root only, one per concrete type. A later component of
             // the same type overwrites an earlier one.
-            Component[] _componentsArray = parent.GetComponents(typeof(Component));
+            Component[] rootComponents = parent.GetComponents(typeof(Component));
 
-            _components = new Dictionary<Type, Component>(_componentsArray.Length);
-            for (int i = 0; i < _componentsArray.Length; i++)
+            _components = new Dictionary<Type, Component>(rootComponents.Length);
+            for (int i = 0; i < rootComponents.Length; i++)
             {
-                _components[_componentsArray[i].GetType()] = _componentsArray[i];
+                _components[rootComponents[i].GetType()] = rootComponents[i];
 
-                if (_componentsArray[i] is IAutoPoolable)
+                if (rootComponents[i] is IAutoPoolable)
                 {
-                    (_componentsArray[i] as IAutoPoolable).AssignPoolable(this);
+                    (rootComponents[i] as IAutoPoolable).AssignPoolable(this);
                 }
             }
         }
@@ -113,10 +113,10 @@ namespace Base
             if (component == null)
             {
                 //get component name and see if we have it
-                string mono = type.ToString();
+                string typeName = type.ToString();
                 // Strips the namespace up to the last dot of the full type name, for example
                 // "UnityEngine.UI.Image" becomes "Image", for a lookup by name.
-                mono = mono.Substring(mono.LastIndexOf('.') + 1);
+                typeName = typeName.Substring(typeName.LastIndexOf('.') + 1);
 
                 if (alsoInChildren)
                 {
@@ -124,7 +124,7 @@ namespace Base
                 }
                 else
                 {
-                    component = Parent.GetComponent(mono);
+                    component = Parent.GetComponent(typeName);
                 }
 
                 // A null result or one from a child is not cached: a later children lookup must
@@ -155,14 +155,14 @@ namespace Base
 
         public void AddComponent(Component component)
         {
-            Type mono = component.GetType();
-            if(_components.ContainsKey(mono))
+            Type componentType = component.GetType();
+            if(_components.ContainsKey(componentType))
             {
                 Debug.LogWarning(string.Format("Poolable {0} already has a component {1}.", Parent.name, component));
                 return;
             }
 
-            _components[mono] = component;
+            _components[componentType] = component;
         }
         public override string ToString()
         {
