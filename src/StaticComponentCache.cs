@@ -63,11 +63,11 @@ namespace Base {
             }
 
             //select k
-            var filenode = tempList.First;
+            var node = tempList.First;
             // Stops at count or at the list length, whichever comes first.
             for (int i = 0; i < count && i < tempList.Count; i++) {
-                result.Add(filenode.Value);
-                filenode = filenode.Next;
+                result.Add(node.Value);
+                node = node.Next;
             }
 
             // A LinkedList is not cleared by the generic pool, so it is emptied before going back.
