@@ -75,8 +75,8 @@ namespace Base {
             var cacheResult = ObjectPool.GetFromGenericPool<List<int>>();
             query.KNearest(tree, location, count, cacheResult);
             // The query may return fewer than count hits, so the loop is capped at the hit count.
-            var iter = Mathf.Min(count, cacheResult.Count);
-            for (int i = 0; i < iter; i++) {
+            var hitCount = Mathf.Min(count, cacheResult.Count);
+            for (int i = 0; i < hitCount; i++) {
                 int index = cacheResult[i];
                 result.Add(items[index]);
             }
@@ -131,12 +131,12 @@ namespace Base {
                 return;
             }
 
-            var iter = items.Count;
+            var count = items.Count;
             // Swap-remove: the last item moves into the removed slot, so order is not preserved.
-            if (iter > 1) {
+            if (count > 1) {
                 var itemIdx = items.IndexOf(item);
-                items[itemIdx] = items[iter-1];
-                items.RemoveAt(iter-1);
+                items[itemIdx] = items[count-1];
+                items.RemoveAt(count-1);
             } else {
                 items.Clear();
             }
