@@ -67,13 +67,13 @@ namespace Base {
             var type = Type.GetType(typeName);
             // Type.GetType needs assembly-qualified names for types outside the calling assembly.
             var cacheType = Type.GetType(cacheTypeName).MakeGenericType(type);
-            var sceneObject = (IObjectCache)Activator.CreateInstance(cacheType);
+            var cache = (IObjectCache)Activator.CreateInstance(cacheType);
             // Passing true also collects inactive objects.
             var preloaded = GameObject.FindObjectsOfType(type, true);
-            sceneObject.Load(preloaded);
+            cache.Load(preloaded);
             // Dictionary.Add throws if the type is already registered, so duplicate config entries
             // fail.
-            cacheList.Add(type, sceneObject);
+            cacheList.Add(type, cache);
         }
 
         #region query
