@@ -26,14 +26,14 @@ namespace Base
             }
 
             // Namespace and outer-class prefixes are stripped, so Base.Foo loads "Singletons/Foo".
-            var type = typeof(T).ToString();
+            var typeName = typeof(T).ToString();
             int index;
-            while ((index = type.IndexOf('.')) >= 0)
+            while ((index = typeName.IndexOf('.')) >= 0)
             {
-                type = type.Substring(index + 1);
+                typeName = typeName.Substring(index + 1);
             }
 
-            _instance = Resources.Load("Singletons/" + type, typeof(T)) as T;
+            _instance = Resources.Load("Singletons/" + typeName, typeof(T)) as T;
             // Initialize runs once per load. If the asset is missing, _instance is null and this
             // line throws.
             _instance.Initialize();
