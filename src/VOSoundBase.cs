@@ -86,9 +86,9 @@ namespace Base
             IntPtr parameterPtr )
         {
             var instance = new EventInstance( instancePtr );
-            instance.getUserData( out var p );
+            instance.getUserData( out var userData );
 
-            var gcHandle = GCHandle.FromIntPtr( p );
+            var gcHandle = GCHandle.FromIntPtr( userData );
             var keyword = gcHandle.Target as string;
 
             switch ( type )
