@@ -117,23 +117,23 @@ namespace Base
             // The part is sampled at least every 0.5 units, or at a tenth of its length, whichever
             // is larger; for a part 20 long that means a step of 2.
             float step = Mathf.Max(0.5f, parts[index].length / 10f);
-            float i2 = 0;
+            float sampleDistance = 0;
             Vector3 pointStart = transform.position + (Vector3)parts[index].GetPoint(0);
             Vector3 point = pointStart;
             float sqrDistance = (pointStart - reference).sqrMagnitude;
 
             Vector3 testing = point;
             float testingSqr = float.MaxValue;
-            float testingIter = 0;
+            float pointDistance = 0;
             bool isPlus = false;
 
             // Tracks the closest sample in point and the better of its neighbours in testing, so
             // the answer can be refined between them.
-            while (i2 <= parts[index].length)
+            while (sampleDistance <= parts[index].length)
             {
-                // The index is incremented before sampling, so the first sample taken is at one
+                // The distance is advanced before sampling, so the first sample taken is at one
                 // step.
-                var nextPoint = transform.position + (Vector3)parts[index].GetPoint(i2 += step);
+                var nextPoint = transform.position + (Vector3)parts[index].GetPoint(sampleDistance += step);
 
                 float distSqr = (nextPoint - reference).sqrMagnitude;
                 if (Mathf.Approximately(distSqr, sqrDistance))
@@ -151,7 +151,7 @@ namespace Base
 
                     point = nextPoint;
                     sqrDistance = distSqr;
-                    testingIter = i2;
+                    pointDistance = sampleDistance;
                 }
                 else if (testingSqr > distSqr)
                 {
@@ -164,7 +164,7 @@ namespace Base
                 }
             }
 
-            distance += testingIter;
+            distance += pointDistance;
 
             for (int i = 0; i < index; i++)
             {
