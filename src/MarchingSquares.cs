@@ -107,14 +107,14 @@ public class MarchingSquares : ITriangulation
             }
 
             var triangulator = new Delaunator(verts.Select(p => (IPoint)new P { point = p }).ToArray());
-            // Points keep their input order, so the triangle indices address v directly. y is set
-            // to zero, so the mesh lies flat.
-            var v = triangulator.Points.Select(p=> new Vector3((float)p.X, 0, (float)p.Y)).ToArray();
-            var ind = triangulator.Triangles.ToArray();
-            mesh.SetVertices(v);
-            mesh.SetIndices(ind, MeshTopology.Triangles, 0);
+            // Points keep their input order, so the triangle indices address vertices directly.
+            // y is set to zero, so the mesh lies flat.
+            var vertices = triangulator.Points.Select(p=> new Vector3((float)p.X, 0, (float)p.Y)).ToArray();
+            var triangles = triangulator.Triangles.ToArray();
+            mesh.SetVertices(vertices);
+            mesh.SetIndices(triangles, MeshTopology.Triangles, 0);
 
-            weights = ProcessWeights(points, v, ind);
+            weights = ProcessWeights(points, vertices, triangles);
 
         }
     }
@@ -136,17 +136,17 @@ public class MarchingSquares : ITriangulation
         
         for (var i = 0; i < indices.Length; i += 3)
         {
-            var i0 = i / 3;
-            var i1 = indices[i + 0];
-            var i2 = indices[i + 1];
-            var i3 = indices[i + 2];
+            var triangle = i / 3;
+            var i0 = indices[i + 0];
+            var i1 = indices[i + 1];
+            var i2 = indices[i + 2];
 
-            var v0 = verts[i1];
-            var v1 = verts[i2];
-            var v3 = verts[i3];
-            var v = (v0 + v1 + v3) / 3;
-            PositionToIndex(v, min, max, width, height, out int ix, out int iy);
-            weights[i0] = points[ix][iy].w;
+            var v0 = verts[i0];
+            var v1 = verts[i1];
+            var v2 = verts[i2];
+            var centroid = (v0 + v1 + v2) / 3;
+            PositionToIndex(centroid, min, max, width, height, out int ix, out int iy);
+            weights[triangle] = points[ix][iy].w;
         }
 
         return weights;
