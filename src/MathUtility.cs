@@ -9,30 +9,30 @@ namespace Base
         /// Builds every subset of the list via bitmasks and keeps only those whose size appears in
         /// permCount; kept lists come from the object pool.
         /// </summary>
-        public static List<List<T>> Permutate<T>(this List<T> array, List<List<T>> result, int[] permCount)
+        public static List<List<T>> Permutate<T>(this List<T> items, List<List<T>> result, int[] permCount)
         {
-            if (array == null || array.Count == 0)
+            if (items == null || items.Count == 0)
                 return result;
 
-            int[] map = new int[array.Count];
-            int r = 1;
+            int[] map = new int[items.Count];
+            int bit = 1;
             for (int i = 0; i < map.Length; i++)
             {
-                map[i] = r;
-                r *= 2;
+                map[i] = bit;
+                bit *= 2;
             }
 
             List<int> delete = ObjectPool.GetFromGenericPool<List<int>>();
             // Bit j of i decides whether element j joins subset i, giving 2^Count subsets; 31 or
             // more elements overflow.
-            int counter = 1 << array.Count; //2 ^ array.Count;
-            for (int i = 0; i < counter; i++)
+            int subsetCount = 1 << items.Count; //2 ^ items.Count;
+            for (int i = 0; i < subsetCount; i++)
             {
                 result.Add(ObjectPool.GetFromGenericPool<List<T>>());
                 for (int j = 0; j < map.Length; j++)
                 {
                     if ((map[j] & i) > 0)
-                        result[^1].Add(array[j]);
+                        result[^1].Add(items[j]);
                 }
 
                 bool isDeletable = true;
@@ -207,7 +207,7 @@ namespace Base
 
         public static string NumberToText(float number)
         {
-            string decimalSeperator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            string decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             // A negative number is written as its size after a minus sign; one that truncates to
             // zero is written as "0".
             if (number <= -0.01f)
@@ -222,9 +222,9 @@ namespace Base
             if (real == 0)
                 numberText = integer.ToString();
             else if (real < 10)
-                numberText = integer.ToString() + decimalSeperator + "0" + real.ToString(); // 2.05
+                numberText = integer.ToString() + decimalSeparator + "0" + real.ToString(); // 2.05
             else
-                numberText = integer.ToString() + decimalSeperator + real.ToString();
+                numberText = integer.ToString() + decimalSeparator + real.ToString();
 
             return numberText;
         }
@@ -270,12 +270,10 @@ namespace Base
             Vector2 p2 = new Vector2(xTangent2, yTangent2);
             Vector2 p3 = Vector2.one;
 
-            Vector2 P = oneMinusT * oneMinusT * oneMinusT * p0 +
+            return oneMinusT * oneMinusT * oneMinusT * p0 +
               3f * oneMinusT * oneMinusT * t * p1 +
                   3f * oneMinusT * t * t * p2 +
                            t * t * t * p3;
-
-            return P;
         }
     }
 }
