@@ -39,25 +39,24 @@ public static class TGALoader
 			{
 				for (int i = 0; i < width * height; i++)
 				{
-					byte red = r.ReadByte();
-					byte green = r.ReadByte();
+					// TGA stores each pixel as BGR(A).
 					byte blue = r.ReadByte();
+					byte green = r.ReadByte();
+					byte red = r.ReadByte();
 					byte alpha = r.ReadByte();
 
-					// TGA stores each pixel as BGR(A), so the bytes named red and blue are swapped
-					// here.
-					pulledColors[i] = new Color32(blue, green, red, alpha);
+					pulledColors[i] = new Color32(red, green, blue, alpha);
 				}
 			}
 			else if (bitDepth == 24)
 			{
 				for (int i = 0; i < width * height; i++)
 				{
-					byte red = r.ReadByte();
-					byte green = r.ReadByte();
 					byte blue = r.ReadByte();
+					byte green = r.ReadByte();
+					byte red = r.ReadByte();
 
-					pulledColors[i] = new Color32(blue, green, red, 255);
+					pulledColors[i] = new Color32(red, green, blue, 255);
 				}
 			}
 			else
