@@ -95,12 +95,12 @@ namespace Base
                 return point;
             }
 
-            foreach (var f in found)
+            foreach (var triangle in found)
             {
-                f.GetVerts(verts, out Vector3 ff0, out Vector3 ff1, out Vector3 ff2);
-                if (NavUtils.PointInsideTriangle(point, ff0, ff1, ff2))
+                triangle.GetVerts(verts, out Vector3 v0, out Vector3 v1, out Vector3 v2);
+                if (NavUtils.PointInsideTriangle(point, v0, v1, v2))
                 {
-                    nodeID = f.ID;
+                    nodeID = triangle.ID;
                     return point;
                 }
             }
@@ -109,38 +109,38 @@ namespace Base
             float closestDistance = float.MaxValue;
             nodeID = -1;
 
-            foreach (var f in found)
+            foreach (var triangle in found)
             {
-                f.GetVerts(verts, out Vector3 ff0, out Vector3 ff1, out Vector3 ff2);
+                triangle.GetVerts(verts, out Vector3 v0, out Vector3 v1, out Vector3 v2);
 
                 //Closest point between AB
-                Vector3 current = NavUtils.ClosestPointOnLine(point, ff0, ff1);
+                Vector3 current = NavUtils.ClosestPointOnLine(point, v0, v1);
                 float d = (point - current).sqrMagnitude;
                 if (d < closestDistance)
                 {
                     closestDistance = d;
                     closestProjected = current;
-                    nodeID = f.ID;
+                    nodeID = triangle.ID;
                 }
 
                 //Closest point between BC
-                current = NavUtils.ClosestPointOnLine(point, ff1, ff2);
+                current = NavUtils.ClosestPointOnLine(point, v1, v2);
                 d = (point - current).sqrMagnitude;
                 if (d < closestDistance)
                 {
                     closestDistance = d;
                     closestProjected = current;
-                    nodeID = f.ID;
+                    nodeID = triangle.ID;
                 }
 
                 //Closest point between CA
-                current = NavUtils.ClosestPointOnLine(point, ff2, ff0);
+                current = NavUtils.ClosestPointOnLine(point, v2, v0);
                 d = (point - current).sqrMagnitude;
                 if (d < closestDistance)
                 {
                     closestDistance = d;
                     closestProjected = current;
-                    nodeID = f.ID;
+                    nodeID = triangle.ID;
                 }
             }
 
@@ -179,11 +179,11 @@ namespace Base
                         continue;
                     for (int i = 0; i < triangles.Count; i++)
                     {
-                        Triangle r = triangles[i];
-                        r.GetVerts(verts, out Vector3 v0, out Vector3 v1, out Vector3 v2);
+                        Triangle triangle = triangles[i];
+                        triangle.GetVerts(verts, out Vector3 v0, out Vector3 v1, out Vector3 v2);
 
                         if (NavUtils.PointInsideTriangle(point, v0, v1, v2))
-                            return r.ID;
+                            return triangle.ID;
                     }
                 }
 
