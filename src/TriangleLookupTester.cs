@@ -32,7 +32,7 @@ namespace Base
         Vector3 v2 => Vector3.ProjectOnPlane(wv2, Vector3.up);
         Vector3 targetPos => Vector3.ProjectOnPlane(target.localPosition, Vector3.up);
 
-        [SerializeField] EEE mode;
+        [SerializeField] Mode mode;
         [SerializeField, Min(0)] int triangleID;
         [SerializeField] Camera camera;
 
@@ -81,7 +81,7 @@ namespace Base
         }
 
         TriangleLookup triangleLookup;
-        int lookFor;
+        int foundTriangle;
 
         Vector3[] verts;
         int[] triangles;
@@ -114,21 +114,21 @@ namespace Base
 
             switch (mode)
             {
-                case EEE.manual:
+                case Mode.manual:
                     UpdateLookup();
                     inside = triangleLookup.GetTriangleID(target.localPosition);
                     break;
 
-                case EEE.continuous:
-                    lookFor = meshLookup.GetTriangleID(target.position);
+                case Mode.continuous:
+                    foundTriangle = meshLookup.GetTriangleID(target.position);
                     break;
 
-                case EEE.sampleTriangle:
+                case Mode.sampleTriangle:
                     sampledPosition = triangleLookup.SamplePosition(pointToSample, out sampledTriangle);
                     selectedWeight = GetWeight(sampledTriangle);
                     break;
 
-                case EEE.sampleMesh:
+                case Mode.sampleMesh:
                     sampledPosition = meshLookup.SamplePosition(pointToSample, out sampledTriangle);
                     selectedWeight = GetWeight(sampledTriangle);
                     break;
@@ -147,11 +147,11 @@ namespace Base
             Stopwatch sw = new Stopwatch();
             sw.Start();
 
-            lookFor = meshLookup.GetTriangleID(target.position);
+            foundTriangle = meshLookup.GetTriangleID(target.position);
 
             sw.Stop();
 
-            Debug.Log($"Triangle ID: {lookFor}, time: {sw.Elapsed}");
+            Debug.Log($"Triangle ID: {foundTriangle}, time: {sw.Elapsed}");
         }
 
         [SerializeField] int sampledTriangle;
@@ -176,9 +176,9 @@ namespace Base
                 Gizmos.DrawLine(centerP, p1);
                 Gizmos.DrawLine(centerP, p2);
 
-                if (lookFor >= 0)
+                if (foundTriangle >= 0)
                 {
-                    GetVerts(lookFor, out var tp0, out var tp1, out var tp2, true);
+                    GetVerts(foundTriangle, out var tp0, out var tp1, out var tp2, true);
 
                     Vector3 centerTp = (tp0 + tp1 + tp2) / 3f;
 
@@ -191,7 +191,7 @@ namespace Base
             // Everything after this is drawn in local space.
             Gizmos.matrix = transform.localToWorldMatrix;
 
-            if (mode == EEE.manual)
+            if (mode == Mode.manual)
             {
                 Gizmos.color = inside >= 0 ? Color.magenta : Color.red;
                 Gizmos.DrawSphere(target.localPosition, .2f);
@@ -217,7 +217,7 @@ namespace Base
             Gizmos.DrawLine(target.localPosition, targetPos);
 
             if (sampledTriangle < 0) return;
-            if ((mode == EEE.sampleMesh && sampledTriangle * 3 < meshTriangles?.Length) || (mode == EEE.sampleTriangle && triangleVerts.Length >= 3))
+            if ((mode == Mode.sampleMesh && sampledTriangle * 3 < meshTriangles?.Length) || (mode == Mode.sampleTriangle && triangleVerts.Length >= 3))
             {
                 Gizmos.color = sampledTriangle >= 0 ? Color.magenta : Color.red;
                 Gizmos.DrawWireSphere(pointToSample, .2f);
@@ -226,7 +226,7 @@ namespace Base
 
                 Gizmos.color = Color.cyan;
 
-                GetVerts(sampledTriangle, out Vector3 p0, out Vector3 p1, out Vector3 p2, mode == EEE.sampleMesh);
+                GetVerts(sampledTriangle, out Vector3 p0, out Vector3 p1, out Vector3 p2, mode == Mode.sampleMesh);
                 Vector3 center = (p0 + p1 + p2) / 3f;
                 Gizmos.DrawLine(center, Vector3.Lerp(pointToSample, sampledPosition, .5f));
                 Gizmos.DrawSphere(center, .05f);
@@ -253,7 +253,7 @@ namespace Base
             }
         }
 
-        private enum EEE
+        private enum Mode
         {
             manual,
             continuous,
