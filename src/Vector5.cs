@@ -13,8 +13,7 @@ namespace Base
     {
         #region Defination Of Constants
         /// <summary>
-        /// Threshold below which Normalize treats a vector as zero; the methods repeat the literal
-        /// rather than reading this constant.
+        /// Threshold below which Normalize treats a vector as zero.
         /// </summary>
         public const float kEpsilon = 1E-05f;
 
@@ -170,20 +169,20 @@ namespace Base
             float toVector_w = target.w - current.w;
             // Squared distance is summed in double to limit rounding before it is narrowed back to
             // float.
-            float num = (float)((double)toVector_x * (double)toVector_x + (double)toVector_y * (double)toVector_y + (double)toVector_z * (double)toVector_z + (double)toVector_u * (double)toVector_u + (double)toVector_w * (double)toVector_w);
+            float sqrDistance = (float)((double)toVector_x * (double)toVector_x + (double)toVector_y * (double)toVector_y + (double)toVector_z * (double)toVector_z + (double)toVector_u * (double)toVector_u + (double)toVector_w * (double)toVector_w);
             // Returns the target when already there or when one step reaches it; a negative delta
             // skips this and moves away from the target.
-            if ((double)num == 0.0 || ((double)maxDistanceDelta >= 0.0 && (double)num <= (double)maxDistanceDelta * (double)maxDistanceDelta))
+            if (sqrDistance == 0.0 || (maxDistanceDelta >= 0.0 && sqrDistance <= (double)maxDistanceDelta * (double)maxDistanceDelta))
                 return target;
             // Dividing by the length gives a unit direction; a step of 1 towards a target 5 away
             // lands at one fifth of the way.
-            float num1 = (float)Math.Sqrt((double)num);
+            float distance = (float)Math.Sqrt(sqrDistance);
             return new Vector5(
-                current.x + toVector_x / num1 * maxDistanceDelta,
-                current.y + toVector_y / num1 * maxDistanceDelta,
-                current.z + toVector_z / num1 * maxDistanceDelta,
-                current.u + toVector_u / num1 * maxDistanceDelta,
-                current.w + toVector_w / num1 * maxDistanceDelta
+                current.x + toVector_x / distance * maxDistanceDelta,
+                current.y + toVector_y / distance * maxDistanceDelta,
+                current.z + toVector_z / distance * maxDistanceDelta,
+                current.u + toVector_u / distance * maxDistanceDelta,
+                current.w + toVector_w / distance * maxDistanceDelta
             );
         }
 
@@ -214,26 +213,25 @@ namespace Base
         {
             // Non-Vector5 objects, including null, are never equal.
             if (!(other is Vector5)) return false;
-            Vector5 vector5 = (Vector5)other;
-            return Equals(vector5);
+            return Equals((Vector5)other);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public bool Equals(Vector5 other)
         {
             // Exact comparison: unlike ==, vectors differing by tiny rounding are unequal here.
-            return x == (double)other.x
-                && y == (double)other.y
-                && z == (double)other.z
-                && u == (double)other.u
-                && w == (double)other.w;
+            return x == other.x
+                && y == other.y
+                && z == other.z
+                && u == other.u
+                && w == other.w;
         }
 
         public static Vector5 Normalize(Vector5 a)
         {
             float magnitude = Magnitude(a);
             // Vectors shorter than 1E-05 return zero instead of dividing by a near-zero length.
-            return magnitude > 1E-05f ? a / magnitude : zero;
+            return magnitude > kEpsilon ? a / magnitude : zero;
         }
 
         /// <summary>
@@ -242,7 +240,7 @@ namespace Base
         public void Normalize()
         {
             float magnitude = Magnitude(this);
-            if (magnitude > 1E-05f)
+            if (magnitude > kEpsilon)
                 this = this / magnitude;
             else
                 this = zero;
@@ -264,9 +262,9 @@ namespace Base
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static float Distance(Vector5 a, Vector5 b) => Magnitude(a - b);
 
-        public static float Magnitude(Vector5 a) => (float)Math.Sqrt((double)Dot(a, a));
+        public static float Magnitude(Vector5 a) => (float)Math.Sqrt(Dot(a, a));
 
-        public float magnitude => (float)Math.Sqrt((double)Dot(this, this));
+        public float magnitude => (float)Math.Sqrt(Dot(this, this));
         public float sqrMagnitude => Dot(this, this);
 
         public static float SqrMagnitude(Vector5 a) => Dot(a, a);
