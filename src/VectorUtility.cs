@@ -94,11 +94,11 @@ public static bool IntersectLineSegments2D(Vector2 p1start, Vector2 p1end, Vecto
         if (Approximately(CrossProduct2D(qmp, r), 0f, PARALLEL_DETERMINANT_THRESHOLD))
         {
             float rDotr = Vector2.Dot(r, r);
-            float sxr = Vector2.Dot(s, r);
+            float sDotr = Vector2.Dot(s, r);
             float t0 = Vector2.Dot(qmp, r / rDotr);
-            float t1 = t0 + sxr / rDotr;
+            float t1 = t0 + sDotr / rDotr;
 
-            if (sxr < 0.0f)
+            if (sDotr < 0.0f)
             {
                 Swap(ref t0, ref t1);
             }
