@@ -13,7 +13,7 @@ namespace Base
         private static int _transparentFX = -1;
         private static int _ignoreRaycast = -1;
         private static int _water = -1;
-        private static int _uI = -1;
+        private static int _ui = -1;
         private static int _reflection = -1;
         private static int _terrain = -1;
         private static int _cameraTrigger = -1;
@@ -32,7 +32,7 @@ namespace Base
         public static int TransparentFX  { get { if(_transparentFX == -1) _transparentFX = 1 << LayerMask.NameToLayer("TransparentFX"); return _transparentFX; } }
         public static int IgnoreRaycast  { get { if(_ignoreRaycast == -1) _ignoreRaycast = 1 << LayerMask.NameToLayer("Ignore Raycast"); return _ignoreRaycast; } }
         public static int Water          { get { if(_water == -1) _water = 1 << LayerMask.NameToLayer("Water"); return _water; } }
-        public static int UI             { get { if(_uI == -1) _uI = 1 << LayerMask.NameToLayer("UI"); return _uI; } }
+        public static int UI             { get { if(_ui == -1) _ui = 1 << LayerMask.NameToLayer("UI"); return _ui; } }
         public static int Reflection     { get { if(_reflection == -1) _reflection = 1 << LayerMask.NameToLayer("Reflection"); return _reflection; } }
         public static int Terrain        { get { if(_terrain == -1) _terrain = 1 << LayerMask.NameToLayer("Terrain"); return _terrain; } }
         public static int CameraTrigger  { get { if(_cameraTrigger == -1) _cameraTrigger = 1 << LayerMask.NameToLayer("CameraTrigger"); return _cameraTrigger; } }
