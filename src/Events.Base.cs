@@ -16,7 +16,7 @@ namespace Base
         public static bool Log = false;
 
         /// <summary>
-        /// Declared but not read or written anywhere in these files.
+        /// Declared but not read or written anywhere.
         /// </summary>
         private static Dictionary<string, EventBase> _textEvents;
 
@@ -63,7 +63,7 @@ namespace Base
         }
 
         /// <summary>
-        /// Base for event groups; the per-group Log flag is not read by any event in these files,
+        /// Base for event groups; the per-group Log flag is not read by any event,
         /// so only Events.Log and EventBase.Log switch logging on.
         /// </summary>
         public abstract class EventsHolder
