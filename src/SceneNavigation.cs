@@ -31,7 +31,7 @@ namespace Base
 
 		public void CalculatePath(Vector3 from, Vector3 to, List<Vector3> path)
 		{
-			var nodePath = ObjectPool.GetFromGenericPool<System.Collections.Generic.List<NavNode>>();
+			var nodePath = ObjectPool.GetFromGenericPool<List<NavNode>>();
 			path.Clear();
 			var startNode = FindNode(from);
 			var endNode = FindNode(to);
@@ -51,9 +51,9 @@ namespace Base
 			ObjectPool.ReturnToGenericPool(nodePath);
 		}
 
-		public void CalculatePath(Vector3 from, Vector3 to, List<Vector3> path, Action<System.Collections.Generic.List<Vector3>> callback)
+		public void CalculatePath(Vector3 from, Vector3 to, List<Vector3> path, Action<List<Vector3>> callback)
 		{
-			var nodePath = ObjectPool.GetFromGenericPool<System.Collections.Generic.List<NavNode>>();
+			var nodePath = ObjectPool.GetFromGenericPool<List<NavNode>>();
 			path.Clear();
 			var startNode = FindNode(from);
 			var endNode = FindNode(to);

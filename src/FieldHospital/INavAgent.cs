@@ -9,26 +9,26 @@ namespace FieldHospital
     /// </summary>
     public interface INavAgent
     {
-        System.Single MaxSpeed { get; }
-        System.Single CurrentSpeed { get; }
-        System.Boolean MovingBySpline { get; }
-        System.Int32 AreaMask { get; }
-        System.Single Radius { get; }
-        System.Single SpeedAnimationLerp { get; }
-        System.Boolean MovementToggled { get; }
-        System.Single SplineProgress { get; }
-        System.Single SplineLerp { get; }
-        System.String CurrentSplineName { get; }
-        System.Single CurrentSplineSpeed { get; }
-        System.Single CurrentSplineTarget { get; }
-        System.Single MovingOffsetX { get; set; }
+        float MaxSpeed { get; }
+        float CurrentSpeed { get; }
+        bool MovingBySpline { get; }
+        int AreaMask { get; }
+        float Radius { get; }
+        float SpeedAnimationLerp { get; }
+        bool MovementToggled { get; }
+        float SplineProgress { get; }
+        float SplineLerp { get; }
+        string CurrentSplineName { get; }
+        float CurrentSplineSpeed { get; }
+        float CurrentSplineTarget { get; }
+        float MovingOffsetX { get; set; }
         bool PathPending { get; }
         bool MovementPaused { get; }
-        Base.BezierSpline GetCurrentSpline();
+        BezierSpline GetCurrentSpline();
         void StopMoving();
         void PauseMoving();
         void ResumeMoving();
-        void MoveTo(UnityEngine.Vector3 point, float margin = 0);
+        void MoveTo(Vector3 point, float margin = 0);
         /// <summary>
         /// endPoint and startProgress are spline progress values; startSpeed and startPoint let the
         /// move continue from a current motion.
@@ -42,8 +42,8 @@ namespace FieldHospital
         void SetMovementSpeed(float modifier);
         void KillActor();
         void SamplePosition(ref Vector3 pos, float margin);
-        void Warp(UnityEngine.Vector3 position);
-        void LookAt(UnityEngine.Vector3 position);
+        void Warp(Vector3 position);
+        void LookAt(Vector3 position);
         void SetupCost(AreaCost cost);
         void Update();
     }
